@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// MovingToNextPatrolPoint is 0, the default for an unassigned state field.
+/// </summary>
+[System.Serializable]
+public enum PatrolBehaviorState {MovingToNextPatrolPoint, WaitingForNextMove}

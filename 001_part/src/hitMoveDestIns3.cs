@@ -1,0 +1,82 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class hitMoveDestIns3 : MonoBehaviour
+{
+    public CharacterController controller3;
+    [NonSerialized]
+    public static bool invokeSet;
+    [NonSerialized]
+    public static GameObject stag3;
+    private Vector3 moveDirection;
+    public float runSpeed;
+
+    public hitMoveDestIns3()
+    {
+        moveDirection = Vector3.forward;
+        runSpeed = 1;
+    }
+    
+    /// <summary>
+    /// Stag 3 starts with health 3, one more than the others. Its one-shot scheduling is re-armed.
+    /// </summary>
+    public virtual void Start()
+    {
+        invokeSet = true;
+        FireButton.staghealth3 = 3;
+    }
+    
+    public virtual void Update()
+    {
+        // One-time setup. It disables patrol and moveaway on whatever FireButton.hit points at,
+        // then enters the running phase.
+        if (destroyAnimals.isStag3)
+        {
+            controller3 = (CharacterController)(FireButton.hit.collider.gameObject.GetComponent(typeof(CharacterController)));
+            ((PatrolBehaviornew)FireButton.hit.collider.gameObject.GetComponent(typeof(PatrolBehaviornew))).enabled = false;
+            ((moveaway)FireButton.hit.collider.gameObject.GetComponent(typeof(moveaway))).enabled = false;
+            destroyAnimals.isStag3 = false;
+            destroyAnimals.isStag33 = true;
+        }
+        // No reference is stored here. Each frame turns whatever FireButton.hit currently points
+        // at, so a later hit retargets the runner. The yaw is the player's yaw minus 90, so 30
+        // gives 300.
+        if (destroyAnimals.isStag33)
+        {
+            float _eulerAngles = moveaway.player.transform.eulerAngles.y - 90;
+            var _eulerAngles1 = FireButton.hit.collider.gameObject.transform.eulerAngles;
+            float _y = _eulerAngles;
+            _eulerAngles1.y = _y;
+            FireButton.hit.collider.gameObject.transform.eulerAngles = _eulerAngles1;
+            RunAway3();
+        }
+        // A hit on a Stag3-tagged collider arms the setup 1 second later, scheduled only once.
+        if (FireButton.Stagbool && FireButton.hit.collider.tag == "Stag3")
+        {
+            if (invokeSet)
+            {
+                Invoke("stag3Func", 1);
+                invokeSet = false;
+            }
+        }
+    }
+    
+    public virtual void stag3Func()
+    {
+        destroyAnimals.isStag3 = true;
+    }
+    
+    /// <summary>
+    /// The run animation also follows FireButton.hit's current object.
+    /// </summary>
+    public virtual void RunAway3()
+    {
+        print("333333333333333333");
+        moveDirection = Vector3.forward;
+        moveDirection = transform.TransformDirection(moveDirection);
+        controller3.SimpleMove((moveDirection * (float)40) * Time.deltaTime);
+        FireButton.hit.collider.gameObject.GetComponent<Animation>().Stop("walk");
+        FireButton.hit.collider.gameObject.GetComponent<Animation>().Play("run");
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace firearrows{
+public class ArrowTargetable : MonoBehaviour
+{
+
+}
+}
