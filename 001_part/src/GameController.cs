@@ -117,7 +117,7 @@ public class GameController : MonoBehaviour {
 		
 		// Statics on other classes keep their values across scene loads, so they are set back to
 		// their starting values here before play begins.
-		EnemyProjectile.playerHit = true;
+		EnemyProjectile.playerHit = false;
 		FireButton.general = false;
 		FireButton.check = true;
 		arrowHitted = 0;

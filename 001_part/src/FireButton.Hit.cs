@@ -1,0 +1,90 @@
+public partial class FireButton
+{
+    /// <summary>
+    /// Resolves each released shot once: general is set by the release, startFireSound is cleared
+    /// by the first call and armed again by StartSoundAgain once general has dropped. What dies is
+    /// decided by the crosshair hit; the arrow that flies is the visible one.
+    /// </summary>
+    public virtual void checkHit()
+    {
+        if (!FireButton.general)
+        {
+            this.StartSoundAgain();
+            return;
+        }
+        if (!this.startFireSound)
+        {
+            return;
+        }
+        this.startFireSound = false;
+        FireButton.hit = FireButton.hit1;
+        // With nothing under the crosshair the arrow flies along the crosshair ray.
+        UnityEngine.Vector3 aim = FireButton.hit.collider != null ? FireButton.hit.point : this.ray1.origin + this.ray1.direction * 1000f;
+        UnityEngine.Vector3 position = this.ArrowInstantiate.transform.position;
+        UnityEngine.GameObject arrow = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Arroww, position, UnityEngine.Quaternion.LookRotation(aim - position));
+        ((firearrows.ArrowLogic)arrow.GetComponent(typeof(firearrows.ArrowLogic))).Fire(100f, 0f, aim);
+        if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True")
+        {
+            UnityEngine.AudioSource.PlayClipAtPoint(this.arrowRelease, position);
+        }
+        if (this.currentArrow < this.arrows.Length - 1)
+        {
+            this.currentArrow++;
+        }
+        else
+        {
+            this.StartCoroutine(this.lastArrow());
+        }
+        if (FireButton.hit.collider == null)
+        {
+            return;
+        }
+        UnityEngine.GameObject target = FireButton.hit.collider.gameObject;
+        if (target.tag == "EnemyArcher1")
+        {
+            target.GetComponent<UnityEngine.Animation>().Play("ARCH_Dying", UnityEngine.PlayMode.StopAll);
+            UnityEngine.Object.Destroy(FireButton.hit.collider);
+            controller.noOfDeath++;
+            if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True")
+            {
+                UnityEngine.AudioSource.PlayClipAtPoint(this.ArcherDeathSound, FireButton.hit.point);
+            }
+            UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(this.prefebBlood, FireButton.hit.point, UnityEngine.Quaternion.identity), 1f);
+        }
+        else if (target.tag.StartsWith("Stag"))
+        {
+            int health = 1;
+            if (target.tag == "Stag1")
+            {
+                health = --FireButton.staghealth1;
+            }
+            else if (target.tag == "Stag2")
+            {
+                health = --FireButton.staghealth2;
+            }
+            else if (target.tag == "Stag3")
+            {
+                health = --FireButton.staghealth3;
+            }
+            else if (target.tag == "Stag4")
+            {
+                health = --FireButton.staghealth4;
+            }
+            else if (target.tag == "Stag5")
+            {
+                health = --FireButton.staghealth5;
+            }
+            FireButton.Stagbool = true;
+            this.Invoke("StagboolFunc", 1f);
+            if (health == 0)
+            {
+                target.GetComponent<UnityEngine.Animation>().Play("death");
+            }
+        }
+        else if (target.GetComponent(typeof(wolfAI)) != null)
+        {
+            FireButton.isHitOne = true;
+            this.getHitSetting();
+        }
+    }
+}

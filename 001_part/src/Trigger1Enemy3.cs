@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Zone that makes EnemyArcher3c shoot the first time the player walks in;
+/// controller re-arms the flag on a replay.
+/// </summary>
+public class Trigger1Enemy3 : MonoBehaviour {
+
+	public static bool isThreeTrig = true;
+
+	void OnTriggerEnter (Collider other) {
+		if(isThreeTrig && (other.gameObject.name == "ArcherPlayer" || other.gameObject.name == "Third Person Control" || other.gameObject.tag == "Player")){
+			isThreeTrig = false;
+			GameObject.Find("EnemyArcher3c").GetComponent<ArcherEnemyAI>().enabled = true;
+			GameObject.Find("EnemyArcher3c").GetComponent<PatrolBehaviornew>().enabled = false;
+		}
+	}
+}

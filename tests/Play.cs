@@ -1,0 +1,59 @@
+// Drives the game the way a player does, through the example's scene builders and the stand-in engine.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+static class Play
+{
+    public static readonly List<string> Log = new List<string>();
+
+    /// <summary>A fresh engine at the splash, its output kept in Log.</summary>
+    public static void Start(bool editor = false)
+    {
+        Log.Clear();
+        Host.Output = Log.Add;
+        Scenes.Start(editor);
+    }
+
+    /// <summary>From the splash to the menu.</summary>
+    public static void Menu(bool editor = false)
+    {
+        Start(editor);
+        Host.Run(4);
+    }
+
+    public static GuiItem Item(string text)
+    {
+        return Host.Gui.FirstOrDefault(i => i.Text == text);
+    }
+
+    /// <summary>Clicks the centre of what the last GUI pass drew with that text, or of a rect.</summary>
+    public static void Click(string text)
+    {
+        Click(Item(text).Rect);
+    }
+
+    public static void Click(Rect r)
+    {
+        Host.Click(r.x + r.width / 2, r.y + r.height / 2);
+        Host.Frame();
+    }
+
+    /// <summary>Into the level of checkpoint n through the menu's buttons (level n must be open).</summary>
+    public static void Level(int n, bool editor = false)
+    {
+        Menu(editor);
+        Click("Levels");
+        Click("Level " + n);
+        Host.Frame();
+    }
+
+    /// <summary>Into practice at a distance ("30m", "50m", "100m", "Moving") through the menu's buttons.</summary>
+    public static void Practice(string distance, bool editor = false)
+    {
+        Menu(editor);
+        Click("Practice");
+        Click(distance);
+        Host.Frame();
+    }
+}
