@@ -72,7 +72,7 @@ public class controller: MonoBehaviour {
 			GameObject.Find("EnemyArcher5e").GetComponent<EnemyNormal5>().enabled = false;
 			GameObject.Find("EnemyArcher5e").GetComponent< PatrolBehaviornew>().enabled = true;
 
-			if(FireButton.hit.collider.tag == "EnemyArcher1") FireButton.hit.collider.gameObject.GetComponent< PatrolBehaviornew>().enabled = false;
+			if(FireButton.hit.collider != null && FireButton.hit.collider.tag == "EnemyArcher1") FireButton.hit.collider.gameObject.GetComponent< PatrolBehaviornew>().enabled = false;
 			bow2.SetActive(true);
 			bow3.SetActive(true);
 			if(!GameObject.Find("EnemyArcher4d").GetComponent<Animation>().IsPlaying("ARCH_Dying")){

@@ -22,7 +22,9 @@ public partial class FireButton
         UnityEngine.Vector3 aim = FireButton.hit.collider != null ? FireButton.hit.point : this.ray1.origin + this.ray1.direction * 1000f;
         UnityEngine.Vector3 position = this.ArrowInstantiate.transform.position;
         UnityEngine.GameObject arrow = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Arroww, position, UnityEngine.Quaternion.LookRotation(aim - position));
-        ((firearrows.ArrowLogic)arrow.GetComponent(typeof(firearrows.ArrowLogic))).Fire(100f, 0f, aim);
+        // Raised so the 100 m/s arc comes down on the aim point (about 2.8 degrees at 100 m).
+        float angle = 0.5f * UnityEngine.Mathf.Asin(UnityEngine.Mathf.Min(1f, 9.81f * UnityEngine.Vector3.Distance(aim, position) / 10000f));
+        ((firearrows.ArrowLogic)arrow.GetComponent(typeof(firearrows.ArrowLogic))).Fire(100f, angle, aim);
         if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True")
         {
             UnityEngine.AudioSource.PlayClipAtPoint(this.arrowRelease, position);
@@ -44,6 +46,14 @@ public partial class FireButton
         {
             target.GetComponent<UnityEngine.Animation>().Play("ARCH_Dying", UnityEngine.PlayMode.StopAll);
             UnityEngine.Object.Destroy(FireButton.hit.collider);
+            // Dead, it neither patrols nor shoots: their clips would play over the death.
+            foreach (UnityEngine.Behaviour ai in target.GetComponents<UnityEngine.Behaviour>())
+            {
+                if (ai is PatrolBehaviornew || ai is ArcherEnemyAI)
+                {
+                    ai.enabled = false;
+                }
+            }
             controller.noOfDeath++;
             if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True")
             {

@@ -789,6 +789,7 @@ public class GameController : MonoBehaviour {
 					controller.isNext=true;
 					Time.timeScale = 1;
 					missionComplete = false;
+					GuiManager.checkPoint++;
 					if(GuiManager.checkPoint == 2)
 						Destroy(GameObject.Find("FirstCP(Clone)"));
 					else if(GuiManager.checkPoint == 3)

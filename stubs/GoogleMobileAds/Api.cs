@@ -90,6 +90,7 @@ namespace GoogleMobileAds.Api
         public bool IsLoaded { get; private set; }
         public bool IsShown { get; private set; }
         public event EventHandler<EventArgs> OnAdLoaded;
+        protected string kind = "banner";
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
@@ -106,7 +107,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             IsShown = true;
-            AdLog.Shown("AdMob banner at " + Position);
+            AdLog.Shown("AdMob " + kind + " at " + Position);
         }
 
         public void Hide()
@@ -115,35 +116,11 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class NativeExpressAdView
+    public class NativeExpressAdView : BannerView
     {
-        public AdSize Size { get; private set; }
-        public AdPosition Position { get; private set; }
-        public bool IsLoaded { get; private set; }
-        public bool IsShown { get; private set; }
-        public event EventHandler<EventArgs> OnAdLoaded;
-
-        public NativeExpressAdView(string adUnitId, AdSize adSize, AdPosition position)
+        public NativeExpressAdView(string adUnitId, AdSize adSize, AdPosition position) : base(adUnitId, adSize, position)
         {
-            Size = adSize;
-            Position = position;
-        }
-
-        public void LoadAd(AdRequest request)
-        {
-            IsLoaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void Show()
-        {
-            IsShown = true;
-            AdLog.Shown("AdMob native " + Size.Width + "x" + Size.Height + " at " + Position);
-        }
-
-        public void Hide()
-        {
-            IsShown = false;
+            kind = "native " + adSize.Width + "x" + adSize.Height;
         }
     }
 

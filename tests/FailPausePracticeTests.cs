@@ -1,0 +1,176 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FailPausePracticeTests : System.IDisposable
+{
+    /// <summary>Health is a static only scene 2's controller resets: a lethal hit left behind would fail the next practice.</summary>
+    public void Dispose()
+    {
+        controller.MAX_HEALTH = 1000;
+    }
+
+    /// <summary>Clicks the last button the GUI drew with that style (the game's image buttons have no text).</summary>
+    static void Tap(string style)
+    {
+        Play.Click(Host.Gui.Last(i => i.Kind == "button" && i.Style == style).Rect);
+    }
+
+    /// <summary>Waits for the draw to reach full, taps the fire area (bottom right) and lets the arrow fly.</summary>
+    static void Shoot()
+    {
+        Host.Run(1.5f);
+        Host.Touch(1100, 100);
+        Host.Frame();
+        Host.Run(1.5f);
+    }
+
+    [Fact]
+    public void PracticeAtADistanceCountsHitsInItsTargetClearsAtEightAndTheNextButtonMovesOn()
+    {
+        GuiManager.checkPoint = 0;
+        Play.Menu();
+        PlayerPrefs.SetString("100m", "true");
+        Play.Click("Practice");
+        Play.Click("100m");
+        Host.Frame();
+        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal(GameObject.Find("ArcherPoint100").transform.position, GameObject.Find("Third Person Control").transform.position);
+        Assert.NotNull(GameObject.Find("Target2"));
+        Assert.Null(GameObject.Find("Target1"));
+        for (int i = 1; i <= 8; i++)
+        {
+            Shoot();
+            Assert.Equal(i, GameController.arrowHitted);
+            Assert.Equal(10 - i, GameController.totalArrows);
+        }
+        Host.Run(2);
+        Assert.True(GameController.missionComplete);
+        Assert.NotNull(Host.Gui.FirstOrDefault(i => i.Texture == "practiceCompleteText"));
+        Tap("guiSkin[5]");
+        Host.Frame();
+        Assert.Equal("yes", PlayerPrefs.GetString("mov"));
+        Assert.Equal("no", PlayerPrefs.GetString("hundred"));
+        Assert.Equal(GameObject.Find("ArcherPointMov").transform.position, GameObject.Find("Third Person Control").transform.position);
+        Assert.NotNull(GameObject.Find("Target3"));
+        Assert.Null(GameObject.Find("Target2"));
+        Assert.Equal(10, GameController.totalArrows);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ALethalHitFailsTheLevelTwoSecondsLaterFrozenAndSilentKeepingTheBestScore()
+    {
+        Play.Level(1);
+        GameController.score = 5;
+        controller.MAX_HEALTH = -1;
+        Host.Run(1.9f);
+        Assert.False(GameController.levelFailed);
+        Host.Run(0.2f);
+        Assert.True(GameController.levelFailed);
+        Assert.NotNull(Host.Gui.FirstOrDefault(i => i.Texture == "gameOver"));
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal(5, PlayerPrefs.GetInt("bestScore"));
+        Assert.False(Object.FindObjectOfType<GameController>().fireButton.activeSelf);
+        float time = Time.time;
+        Host.Run(1);
+        Assert.Equal(time, Time.time);
+        // The menu button leads to the menu's level list.
+        Tap("guiSkin[2]");
+        Host.Frame();
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.True(GuiManager.Levels);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ThePauseButtonOrEscapeFreezeTimeAndHideTheTouchControlsUntilResumeRestartOrMenu()
+    {
+        Play.Level(1);
+        var gc = Object.FindObjectOfType<GameController>();
+        Play.Click(Host.Gui.First(i => i.Texture == "texPause").Rect);
+        Assert.True(GameController.isPause);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(gc.touchpad.activeSelf || gc.fireButton.activeSelf);
+        float time = Time.time;
+        Host.Run(1);
+        Assert.Equal(time, Time.time);
+        Tap("guiSkin[3]");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(gc.touchpad.activeSelf && gc.fireButton.activeSelf);
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(gc.touchpad.activeSelf || gc.fireButton.activeSelf);
+        GameController.totalArrows = 3;
+        Tap("guiSkin[1]");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(10, GameController.totalArrows);
+        Assert.True(gc.fireButton.activeSelf);
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Tap("guiSkin[2]");
+        Host.Frame();
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    /// <summary>Health at or below 0, or no arrows left with fewer than 7 hits, fail 2 s later; 7 hits or an arrow left do not.</summary>
+    [Theory]
+    [InlineData(0f, 10, 0, true)]
+    [InlineData(1000f, 0, 6, true)]
+    [InlineData(1000f, 0, 7, false)]
+    [InlineData(1000f, 1, 0, false)]
+    public void TheLevelFailsTwoSecondsAfterHealthOrArrowsRunOut(float health, int arrows, int hits, bool fails)
+    {
+        Play.Level(1);
+        controller.MAX_HEALTH = health;
+        GameController.totalArrows = arrows;
+        GameController.arrowHitted = hits;
+        Host.Run(1.9f);
+        Assert.False(GameController.levelFailed);
+        Host.Run(0.2f);
+        Assert.Equal(fails, GameController.levelFailed);
+    }
+
+    [Fact]
+    public void AFailedPracticeRestartsInPlaceAndCanFailAgainWhileAFailedLevelRestartsFromTheMenu()
+    {
+        GuiManager.checkPoint = 0;
+        Play.Practice("30m");
+        GameController.totalArrows = 0;
+        Host.Run(1);
+        // A pause holds the pending fail back.
+        Host.PressKey(KeyCode.Escape);
+        Host.Run(2);
+        Host.PressKey(KeyCode.Escape);
+        Host.Run(0.9f);
+        Assert.False(GameController.levelFailed);
+        Host.Run(0.2f);
+        Assert.True(GameController.levelFailed);
+        Assert.NotNull(Host.Gui.FirstOrDefault(i => i.Texture == "practiceFailText"));
+        Tap("guiSkin[6]");
+        Host.Frame();
+        Assert.Equal(4, Application.loadedLevel);
+        Assert.False(GameController.levelFailed);
+        Assert.Equal(10, GameController.totalArrows);
+        Assert.Equal(1f, AudioListener.volume);
+        GameController.totalArrows = 0;
+        Host.Run(2.1f);
+        Assert.True(GameController.levelFailed);
+        Tap("guiSkin[2]");
+        Host.Frame();
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.False(GuiManager.Levels);
+
+        Play.Level(1);
+        controller.MAX_HEALTH = -1;
+        Host.Run(2.1f);
+        Tap("guiSkin[6]");
+        Host.Frame();
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.False(GameController.levelFailed);
+        Assert.Equal(1f, Time.timeScale);
+    }
+}
