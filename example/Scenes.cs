@@ -358,13 +358,13 @@ public static class Scenes
         return c;
     }
 
-    static GameObject Off(GameObject go)
+    public static GameObject Off(GameObject go)
     {
         go.SetActive(false);
         return go;
     }
 
-    static GameObject Prefab(GameObject go)
+    public static GameObject Prefab(GameObject go)
     {
         Host.MakePrefab(go);
         return go;

@@ -17,7 +17,7 @@ public class AnimalAndHorseTests
         ai.patrolnew = wolf.GetComponent<PatrolToplayer>();
         // It patrols, its chase off, until wolfAI sees the player within 15 units.
         ai.patrolnew.enabled = false;
-        ai.bloodprefab = Prefab(Scenes.Obj("WolfBlood", null, Vector3.zero));
+        ai.bloodprefab = Scenes.Prefab(Scenes.Obj("WolfBlood", null, Vector3.zero));
         wolf.GetComponents<MonoBehaviour>().ToList().ForEach(Scenes.Fill);
 
         Host.Run(0.5f);
@@ -40,11 +40,11 @@ public class AnimalAndHorseTests
     [Fact]
     public void ARabbitsDeathHealsFourArrowsUpToTwelveOnceInFiveSecondsAndTheQuiverRefillsThem()
     {
-        Fresh();
+        Play.Fresh();
         var ctl = Scenes.Obj("AnimalController", null, Vector3.zero, typeof(newController)).GetComponent<newController>();
-        ctl.rabbit1 = Prefab(Scenes.Obj("RABBIT1", null, Vector3.zero, typeof(Animation)));
-        ctl.rabbit2 = Prefab(Scenes.Obj("RABBIT2", null, Vector3.zero, typeof(Animation)));
-        var stag = Prefab(Scenes.Obj("Stag", null, Vector3.zero));
+        ctl.rabbit1 = Scenes.Prefab(Scenes.Obj("RABBIT1", null, Vector3.zero, typeof(Animation)));
+        ctl.rabbit2 = Scenes.Prefab(Scenes.Obj("RABBIT2", null, Vector3.zero, typeof(Animation)));
+        var stag = Scenes.Prefab(Scenes.Obj("Stag", null, Vector3.zero));
         for (int n = 1; n <= 5; n++)
         {
             typeof(newController).GetField("stag" + n).SetValue(ctl, stag);
@@ -67,7 +67,7 @@ public class AnimalAndHorseTests
         FireButton.Playerhealth = 3;
         var quiver = Scenes.Obj("QuiverPickup", null, new Vector3(0, 1, 10), typeof(BoxCollider), typeof(quiverScript));
         quiver.GetComponent<BoxCollider>().isTrigger = true;
-        quiver.GetComponent<quiverScript>().particleEffect = Prefab(Scenes.Obj("Sparkle", null, Vector3.zero));
+        quiver.GetComponent<quiverScript>().particleEffect = Scenes.Prefab(Scenes.Obj("Sparkle", null, Vector3.zero));
         var archer = Scenes.Obj("Archer", null, new Vector3(0, 1, 0), typeof(CharacterController));
         Host.Frame();
         Assert.Equal(3, FireButton.Playerhealth);
@@ -85,7 +85,7 @@ public class AnimalAndHorseTests
     [InlineData(10, 3, true)]
     public void AStagTakesFrightInsideFourUnitsCalmsBeyondEightAndKeepsItsStateBetween(float first, float then, bool scared)
     {
-        Fresh();
+        Play.Fresh();
         FireButton.stagExcited = false;
         var player = Scenes.Obj("Player", null, new Vector3(0, 1, 0));
         player.tag = "Player";
@@ -104,24 +104,24 @@ public class AnimalAndHorseTests
     [Fact]
     public void TheHorseRideWalksCrouchesClearsTheWavesMountsAndRidesToMissionComplete()
     {
-        Fresh();
+        Play.Fresh();
         PlayerPrefs.SetString("SoundOn", "True");
         GameController.missionComplete = false;
         FireButton.enableHorse = false;
         var tpc = Scenes.Obj("Third Person Control", null, Vector3.zero);
         var archer = Scenes.Obj("ArcherPlayer", tpc, Vector3.zero, typeof(Animation));
-        var rig = Off(Scenes.Obj("Rig", null, Vector3.zero, typeof(PlayerRelativeControl), typeof(GameController)));
+        var rig = Scenes.Off(Scenes.Obj("Rig", null, Vector3.zero, typeof(PlayerRelativeControl), typeof(GameController)));
         var prc = rig.GetComponent<PlayerRelativeControl>();
         var gc = rig.GetComponent<GameController>();
         var fire = Scenes.Obj("_FireButton", null, Vector3.zero);
-        var fakeHorse = Off(Scenes.Obj("FakeHorse", null, Vector3.zero));
-        var realHorse = Off(Scenes.Obj("OriginalTPCHorse", null, Vector3.zero));
-        var camera = Off(Scenes.Obj("HorseCamera", null, Vector3.zero));
+        var fakeHorse = Scenes.Off(Scenes.Obj("FakeHorse", null, Vector3.zero));
+        var realHorse = Scenes.Off(Scenes.Obj("OriginalTPCHorse", null, Vector3.zero));
+        var camera = Scenes.Off(Scenes.Obj("HorseCamera", null, Vector3.zero));
         var horse = Scenes.Obj("horseSaddle", null, Vector3.zero, typeof(Animation));
         var saddle = Scenes.Obj("horseSaddle", horse, Vector3.zero);
         var pivot = Scenes.Obj("CameraPivotParent", null, Vector3.zero);
 
-        var ride = Off(Scenes.Obj("Ride", null, Vector3.zero, typeof(AudioSource), typeof(Rigidbody), typeof(petrolbehviorgeton), typeof(petrolbehaviornext4)));
+        var ride = Scenes.Off(Scenes.Obj("Ride", null, Vector3.zero, typeof(AudioSource), typeof(Rigidbody), typeof(petrolbehviorgeton), typeof(petrolbehaviornext4)));
         ride.GetComponent<Rigidbody>().isKinematic = true;
         var getOn = ride.GetComponent<petrolbehviorgeton>();
         (getOn.player, getOn.fakeHorse, getOn.OriginalTPCHorse, getOn.PlayerRelativeCont) = (archer, fakeHorse, realHorse, prc);
@@ -132,8 +132,8 @@ public class AnimalAndHorseTests
         var walk2 = Walk(archer, fakeHorse, fire, prc, gc, ride);
         walk2.enabled = false;
 
-        var waves = Off(Scenes.Obj("Waves", null, Vector3.zero, typeof(AudioSource), typeof(EnemyWaypointsActivation))).GetComponent<EnemyWaypointsActivation>();
-        waves.EnemyCollection = Enumerable.Range(0, 7).Select(i => Off(Scenes.Obj("Wave" + i, null, Vector3.zero))).ToArray();
+        var waves = Scenes.Off(Scenes.Obj("Waves", null, Vector3.zero, typeof(AudioSource), typeof(EnemyWaypointsActivation))).GetComponent<EnemyWaypointsActivation>();
+        waves.EnemyCollection = Enumerable.Range(0, 7).Select(i => Scenes.Off(Scenes.Obj("Wave" + i, null, Vector3.zero))).ToArray();
         var enemies = waves.EnemyCollection.Select(w => Scenes.Obj("Enemy", w, new Vector3(0, 1, 20), typeof(CapsuleCollider)).GetComponent<CapsuleCollider>()).ToArray();
         (waves.playerRelativeControlScript, waves.player, waves.horse, waves.cameraPivotParent, waves.thisScript, waves.nextScript) = (prc, archer.transform, horse, pivot.transform, waves, walk2);
         var walk = Walk(archer, fakeHorse, fire, prc, gc, waves.gameObject);
@@ -189,26 +189,6 @@ public class AnimalAndHorseTests
         Assert.False(GameController.missionComplete);
         Host.Run(8);
         Assert.True(GameController.missionComplete && gc.enabled && camera.activeSelf);
-    }
-
-    static void Fresh()
-    {
-        Host.Reset();
-        Scenes.Register();
-        Play.Log.Clear();
-        Host.Output = Play.Log.Add;
-    }
-
-    static GameObject Prefab(GameObject go)
-    {
-        Host.MakePrefab(go);
-        return go;
-    }
-
-    static GameObject Off(GameObject go)
-    {
-        go.SetActive(false);
-        return go;
     }
 
     /// <summary>A scripted walk of the player that crouches and turns on next once stepped to its second point.</summary>

@@ -163,8 +163,8 @@ public class ArcherTests
         Enter(new Vector3(-4, 1, 8));
         Assert.True(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
         // Pause, restart: the flag is re-armed and the zone wakes it again.
-        Tap("guiSkin[0]");
-        Tap("guiSkin[1]");
+        Play.Tap("guiSkin[0]");
+        Play.Tap("guiSkin[1]");
         Host.Frame();
         Assert.True(Trigger1Enemy1.isOneTrig && TriggerEnemy2.isPatrolTrig2);
         Enter(new Vector3(-4, 1, 4));
@@ -172,11 +172,6 @@ public class ArcherTests
         Assert.False(Trigger1Enemy1.isOneTrig);
         Host.Run(1.2f);
         Assert.Equal(1, Arrows());
-    }
-
-    static void Tap(string style)
-    {
-        Play.Click(Host.Gui.Last(i => i.Kind == "button" && i.Style == style).Rect);
     }
 
     /// <summary>A patroller at x between (x, 0, 4) and (x, 0, 0), waiting 3 s at each (2 s of it spent), with a shooting AI off.</summary>

@@ -10,12 +10,6 @@ public class FailPausePracticeTests : System.IDisposable
         controller.MAX_HEALTH = 1000;
     }
 
-    /// <summary>Clicks the last button the GUI drew with that style (the game's image buttons have no text).</summary>
-    static void Tap(string style)
-    {
-        Play.Click(Host.Gui.Last(i => i.Kind == "button" && i.Style == style).Rect);
-    }
-
     /// <summary>Waits for the draw to reach full, taps the fire area (bottom right) and lets the arrow fly.</summary>
     static void Shoot()
     {
@@ -47,7 +41,7 @@ public class FailPausePracticeTests : System.IDisposable
         Host.Run(2);
         Assert.True(GameController.missionComplete);
         Assert.NotNull(Host.Gui.FirstOrDefault(i => i.Texture == "practiceCompleteText"));
-        Tap("guiSkin[5]");
+        Play.Tap("guiSkin[5]");
         Host.Frame();
         Assert.Equal("yes", PlayerPrefs.GetString("mov"));
         Assert.Equal("no", PlayerPrefs.GetString("hundred"));
@@ -77,7 +71,7 @@ public class FailPausePracticeTests : System.IDisposable
         Host.Run(1);
         Assert.Equal(time, Time.time);
         // The menu button leads to the menu's level list.
-        Tap("guiSkin[2]");
+        Play.Tap("guiSkin[2]");
         Host.Frame();
         Assert.Equal(1, Application.loadedLevel);
         Assert.True(GuiManager.Levels);
@@ -96,7 +90,7 @@ public class FailPausePracticeTests : System.IDisposable
         float time = Time.time;
         Host.Run(1);
         Assert.Equal(time, Time.time);
-        Tap("guiSkin[3]");
+        Play.Tap("guiSkin[3]");
         Assert.Equal(1f, Time.timeScale);
         Assert.True(gc.touchpad.activeSelf && gc.fireButton.activeSelf);
         Host.PressKey(KeyCode.Escape);
@@ -104,13 +98,13 @@ public class FailPausePracticeTests : System.IDisposable
         Assert.Equal(0f, Time.timeScale);
         Assert.False(gc.touchpad.activeSelf || gc.fireButton.activeSelf);
         GameController.totalArrows = 3;
-        Tap("guiSkin[1]");
+        Play.Tap("guiSkin[1]");
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(10, GameController.totalArrows);
         Assert.True(gc.fireButton.activeSelf);
         Host.PressKey(KeyCode.Escape);
         Host.Frame();
-        Tap("guiSkin[2]");
+        Play.Tap("guiSkin[2]");
         Host.Frame();
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1f, Time.timeScale);
@@ -150,7 +144,7 @@ public class FailPausePracticeTests : System.IDisposable
         Host.Run(0.2f);
         Assert.True(GameController.levelFailed);
         Assert.NotNull(Host.Gui.FirstOrDefault(i => i.Texture == "practiceFailText"));
-        Tap("guiSkin[6]");
+        Play.Tap("guiSkin[6]");
         Host.Frame();
         Assert.Equal(4, Application.loadedLevel);
         Assert.False(GameController.levelFailed);
@@ -159,7 +153,7 @@ public class FailPausePracticeTests : System.IDisposable
         GameController.totalArrows = 0;
         Host.Run(2.1f);
         Assert.True(GameController.levelFailed);
-        Tap("guiSkin[2]");
+        Play.Tap("guiSkin[2]");
         Host.Frame();
         Assert.Equal(1, Application.loadedLevel);
         Assert.False(GuiManager.Levels);
@@ -167,7 +161,7 @@ public class FailPausePracticeTests : System.IDisposable
         Play.Level(1);
         controller.MAX_HEALTH = -1;
         Host.Run(2.1f);
-        Tap("guiSkin[6]");
+        Play.Tap("guiSkin[6]");
         Host.Frame();
         Assert.Equal(1, Application.loadedLevel);
         Assert.False(GameController.levelFailed);

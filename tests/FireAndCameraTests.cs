@@ -15,14 +15,6 @@ public class FireAndCameraTests
         }
     }
 
-    static void Begin()
-    {
-        Play.Log.Clear();
-        Host.Output = Play.Log.Add;
-        Host.Reset();
-        Scenes.Register();
-    }
-
     /// <summary>
     /// Fires a fire arrow (flame of three emitters, shaft) from (0, 1, 0) along +z, 0.3 rad up at
     /// force 20, at an embedable, targetable trigger 20 ahead with that tag.
@@ -51,7 +43,7 @@ public class FireAndCameraTests
     [Fact]
     public void AFireArrowFliesAnArcSticksInItsTargetBurnsAndBooms()
     {
-        Begin();
+        Play.Fresh();
         PlayerPrefs.SetString("MusicOn", "True");
         PlayerPrefs.SetString("CheckPoint5", "yes");
         ArrowLogic arrow = Shoot("Horse");
@@ -100,7 +92,7 @@ public class FireAndCameraTests
     [InlineData("", "Untagged", "ENVobj", "no", true)]
     public void WithoutCheckpointFiveOnlyPracticeArrowsStayAndEachHitIsRecorded(string checkPoint5, string tag, string key, string value, bool stays)
     {
-        Begin();
+        Play.Fresh();
         PlayerPrefs.SetString("CheckPoint5", checkPoint5);
         ArrowLogic arrow = Shoot(tag);
         Host.Run(2.5f);
@@ -116,7 +108,7 @@ public class FireAndCameraTests
     [Fact]
     public void TheFollowCameraSwingsBehindItsTargetFollowsItAndZoomsIn()
     {
-        Begin();
+        Play.Fresh();
         var player = Scenes.Obj("Player", null, new Vector3(5, 0, 5));
         player.transform.rotation = Quaternion.Euler(0, 90, 0);
         var cam = Scenes.Obj("Camera", null, Vector3.zero, typeof(Camera), typeof(CustomCamera)).GetComponent<CustomCamera>();

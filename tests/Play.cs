@@ -15,6 +15,15 @@ static class Play
         Scenes.Start(editor);
     }
 
+    /// <summary>A fresh engine with the scenes registered and none loaded, for a scene made in a test.</summary>
+    public static void Fresh()
+    {
+        Log.Clear();
+        Host.Output = Log.Add;
+        Host.Reset();
+        Scenes.Register();
+    }
+
     /// <summary>From the splash to the menu.</summary>
     public static void Menu(bool editor = false)
     {
@@ -37,6 +46,12 @@ static class Play
     {
         Host.Click(r.x + r.width / 2, r.y + r.height / 2);
         Host.Frame();
+    }
+
+    /// <summary>Clicks the last button the GUI drew with that style (the game's image buttons have no text).</summary>
+    public static void Tap(string style)
+    {
+        Click(Host.Gui.Last(i => i.Kind == "button" && i.Style == style).Rect);
     }
 
     /// <summary>Into the level of checkpoint n through the menu's buttons (level n must be open).</summary>
