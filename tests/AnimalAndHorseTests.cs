@@ -146,7 +146,7 @@ public class AnimalAndHorseTests
         Assert.Equal(36.41f, tpc.transform.position.x, 2);
         Assert.True(fakeHorse.activeSelf && !fire.activeSelf && !prc.enabled && !gc.enabled);
         Assert.True(archer.GetComponent<Animation>().IsPlaying("walk"));
-        walk.SendMessage("ChooseNextDestination");
+        walk.gameObject.SendMessage("ChooseNextDestination");
         Host.Run(0.5f);
         Assert.True(archer.GetComponent<Animation>().IsPlaying("crouchBow"));
         Host.Run(0.6f);
@@ -173,7 +173,7 @@ public class AnimalAndHorseTests
         Assert.True(walk2.enabled && !waves.enabled);
 
         // Getting on: the second walk hands over to the ride, which mounts, rears for 2 s, runs and completes the mission.
-        walk2.SendMessage("ChooseNextDestination");
+        walk2.gameObject.SendMessage("ChooseNextDestination");
         Host.Run(1.1f);
         Assert.True(ride.activeSelf);
         Assert.Equal(10.8f, tpc.transform.position.x, 1);

@@ -7,7 +7,7 @@ public class ArcherTests
     /// <summary>Holds a touch at a screen point (y from the bottom) for that long, one frame at a time.</summary>
     static void Hold(float x, float y, float seconds)
     {
-        for (int i = 0; i < Mathf.RoundToInt(seconds * 60); i++)
+        for (int i = 0; i < (int)System.Math.Round(seconds * 60); i++)
         {
             Host.Touch(x, y);
             Host.Frame();

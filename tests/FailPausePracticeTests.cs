@@ -84,6 +84,7 @@ public class FailPausePracticeTests : System.IDisposable
         Play.Level(1);
         var gc = Object.FindObjectOfType<GameController>();
         Play.Click(Host.Gui.First(i => i.Texture == "texPause").Rect);
+        int heard = Play.Log.Count;
         Assert.True(GameController.isPause);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(gc.touchpad.activeSelf || gc.fireButton.activeSelf);
@@ -91,6 +92,8 @@ public class FailPausePracticeTests : System.IDisposable
         Host.Run(1);
         Assert.Equal(time, Time.time);
         Play.Tap("guiSkin[3]");
+        // The resume button's click is played while the listener is still muted.
+        Assert.DoesNotContain(Play.Log.Skip(heard), l => l.StartsWith("sound: "));
         Assert.Equal(1f, Time.timeScale);
         Assert.True(gc.touchpad.activeSelf && gc.fireButton.activeSelf);
         Host.PressKey(KeyCode.Escape);

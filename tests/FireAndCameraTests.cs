@@ -76,7 +76,7 @@ public class FireAndCameraTests
         Assert.True(core.gameObject.activeInHierarchy);
         Assert.Equal(1.75f, core.worldVelocity.y);
         Assert.True(core.maxSize > 1.5f);
-        arrow.SendMessage("FlameOut");
+        arrow.gameObject.SendMessage("FlameOut");
         Assert.False(core.emit);
         Assert.NotNull(arrow.transform.Find("Explosion(Clone)"));
         Assert.Contains("sound: explosionSound", Play.Log);

@@ -85,22 +85,18 @@ namespace GoogleMobileAds.Api
 
     public class BannerView
     {
-        public AdSize Size { get; private set; }
         public AdPosition Position { get; private set; }
-        public bool IsLoaded { get; private set; }
         public bool IsShown { get; private set; }
         public event EventHandler<EventArgs> OnAdLoaded;
         protected string kind = "banner";
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            Size = adSize;
             Position = position;
         }
 
         public void LoadAd(AdRequest request)
         {
-            IsLoaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
 

@@ -19,12 +19,6 @@ namespace UnityEngine
         StopAll = 4
     }
 
-    public enum AnimationBlendMode
-    {
-        Blend = 0,
-        Additive = 1
-    }
-
     public class AnimationClip : Object
     {
         public float length { get; set; } = 1f;
@@ -41,7 +35,6 @@ namespace UnityEngine
         public bool enabled;
         public WrapMode wrapMode;
         public int layer;
-        public AnimationBlendMode blendMode;
 
         public float length
         {
@@ -129,11 +122,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isPlaying
-        {
-            get { return states.Exists(s => s.enabled); }
-        }
-
         public void AddClip(AnimationClip clip, string newName)
         {
             clips[newName] = clip;
@@ -166,16 +154,6 @@ namespace UnityEngine
         public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer)
         {
             Play(animation, mode);
-        }
-
-        public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f)
-        {
-            this[animation].Start();
-        }
-
-        public void Stop()
-        {
-            states.ForEach(s => s.Stop());
         }
 
         public void Stop(string name)

@@ -9,17 +9,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool mute;
-        public bool loop;
-
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = clip != null && enabled && gameObject.activeInHierarchy;
-            Heard(clip, 1f);
-        }
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
@@ -28,21 +18,20 @@ namespace UnityEngine
 
         public void Stop()
         {
-            isPlaying = false;
         }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f)
         {
-            if (clip != null && volume > 0f)
+            if (clip != null && volume * AudioListener.volume > 0f)
             {
                 Host.Output("sound: " + clip.name);
             }
         }
 
-        // A disabled or inactive source, a muted one or one at no volume is silent.
+        // A disabled or inactive source, a muted one or one at no volume (its own or the listener's) is silent.
         private void Heard(AudioClip c, float volumeScale)
         {
-            if (c != null && enabled && gameObject.activeInHierarchy && !mute && volume * volumeScale > 0f)
+            if (c != null && enabled && gameObject.activeInHierarchy && !mute && volume * volumeScale * AudioListener.volume > 0f)
             {
                 Host.Output("sound: " + c.name);
             }

@@ -37,11 +37,6 @@ namespace UnityEngine
             return new Ray(transform.position, transform.rotation * local);
         }
 
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            return ViewportPointToRay(new Vector3(position.x / Screen.width, position.y / Screen.height, 0f));
-        }
-
         /// <summary>Screen pixels (y from the bottom); z is the depth in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 position)
         {

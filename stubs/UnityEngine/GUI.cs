@@ -136,8 +136,6 @@ namespace UnityEngine
     /// <summary>A screen texture: its pixelInset is a rect in screen pixels (y from the bottom).</summary>
     public sealed class GUITexture : GUIElement
     {
-        public Texture texture;
-        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset;
     }
 }

@@ -82,11 +82,6 @@ namespace UnityEngine
             SetActive(state);
         }
 
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
-
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
@@ -140,16 +135,6 @@ namespace UnityEngine
             return GetComponents(typeof(T)).Cast<T>().ToArray();
         }
 
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentsInChildren(type).FirstOrDefault();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return (T)(object)GetComponentInChildren(typeof(T));
-        }
-
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
             var found = new List<Component>();
@@ -178,16 +163,6 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             Send(methodName, null, false, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            Send(methodName, value, true, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            Send(methodName, null, false, options);
         }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -298,54 +273,9 @@ namespace UnityEngine
             return gameObjectRef.GetComponent(type);
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            return gameObjectRef.GetComponents(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return gameObjectRef.GetComponents<T>();
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return gameObjectRef.GetComponentInChildren(type);
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return gameObjectRef.GetComponentInChildren<T>();
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            return gameObjectRef.GetComponentsInChildren(type, includeInactive);
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            gameObjectRef.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            gameObjectRef.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            gameObjectRef.SendMessage(methodName, options);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            gameObjectRef.SendMessage(methodName, value, options);
         }
     }
 

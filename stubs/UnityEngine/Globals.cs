@@ -17,11 +17,6 @@ namespace UnityEngine
             get { return (float)exactTime; }
         }
 
-        public static float fixedDeltaTime
-        {
-            get { return deltaTime; }
-        }
-
         internal static void Advance(float seconds)
         {
             deltaTime = seconds * timeScale;
@@ -62,16 +57,6 @@ namespace UnityEngine
         {
             Engine.pendingLevel = index;
         }
-
-        public static void Quit()
-        {
-            Host.Output("application: quit");
-        }
-
-        public static void OpenURL(string url)
-        {
-            Host.Output("application: open " + url);
-        }
     }
 
     public static class Screen
@@ -104,16 +89,6 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            values[key] = value;
-        }
-
         public static bool HasKey(string key)
         {
             return values.ContainsKey(key);
@@ -138,11 +113,6 @@ namespace UnityEngine
             o.name = path;
             return o;
         }
-
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(Object));
-        }
     }
 
     public static class Debug
@@ -150,11 +120,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Host.Output(message == null ? "Null" : message.ToString());
-        }
-
-        public static void LogWarning(object message)
-        {
-            Host.Output("warning: " + message);
         }
 
         public static void LogError(object message)

@@ -56,23 +56,6 @@ namespace UnityEngine
             Input.pressedNext.Add(key);
         }
 
-        public static void HoldKey(KeyCode key, bool held)
-        {
-            if (held)
-            {
-                Input.held.Add(key);
-            }
-            else
-            {
-                Input.held.Remove(key);
-            }
-        }
-
-        public static void SetAxis(string axis, float value)
-        {
-            Input.axes[axis] = value;
-        }
-
         /// <summary>A touch for the next frame only, at a screen point (y from the bottom); it also moves the mouse there.</summary>
         public static void Touch(float x, float y, TouchPhase phase = TouchPhase.Began, Vector2 delta = default)
         {

@@ -55,11 +55,6 @@ namespace UnityEngine
             return axes.TryGetValue(axisName, out float v) ? v : 0f;
         }
 
-        public static bool GetMouseButtonDown(int button)
-        {
-            return button == 0 && click.HasValue;
-        }
-
         public static int touchCount
         {
             get { return current.Length; }

@@ -16,42 +16,17 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, due = Time.exactTime + time, repeat = -1f });
         }
 
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, due = Time.exactTime + time, repeat = repeatRate });
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.invokes.RemoveAll(t => t.owner == this);
-        }
-
         public void CancelInvoke(string methodName)
         {
             Engine.invokes.RemoveAll(t => t.owner == this && t.method == methodName);
         }
 
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.invokes.Any(t => t.owner == this && t.method == methodName);
-        }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return Begin(routine, null);
+            return Begin(routine);
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return Begin(Engine.Method(GetType(), methodName, 0)?.Invoke(this, null) as IEnumerator, methodName);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            return Begin(Engine.Method(GetType(), methodName, 1)?.Invoke(this, new[] { value }) as IEnumerator, methodName);
-        }
-
-        Coroutine Begin(IEnumerator routine, string methodName)
+        Coroutine Begin(IEnumerator routine)
         {
             if (routine == null)
             {
@@ -62,30 +37,10 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = this, routine = routine, method = methodName };
+            var c = new Coroutine { owner = this, routine = routine };
             Engine.coroutines.Add(c);
             c.Step();
             return c;
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            Engine.StopCoroutines(c => c.owner == this && c.method == methodName);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.StopCoroutines(c => c.owner == this && c.routine == routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.StopCoroutines(c => c == routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(c => c.owner == this);
         }
     }
 
@@ -108,7 +63,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string method;
         internal bool done;
         double waitUntil;
         int waitFrame;

@@ -53,16 +53,6 @@ namespace UnityEngine
             return !IsNull(o);
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return Clone(original, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Clone(original, position, rotation);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Clone(original, null, null);
@@ -204,14 +194,6 @@ namespace UnityEngine
             else
             {
                 Engine.destroyQueue.Add((obj, Time.exactTime + t));
-            }
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            if (obj != null)
-            {
-                Engine.DestroyNow(obj);
             }
         }
 

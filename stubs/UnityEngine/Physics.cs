@@ -26,11 +26,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
 
-        public Rigidbody attachedRigidbody
-        {
-            get { return GetComponent<Rigidbody>(); }
-        }
-
         internal virtual Shape GetShape()
         {
             return Shape.Box(transform, Vector3.zero, Vector3.one);
@@ -182,11 +177,6 @@ namespace UnityEngine
             this.origin = origin;
             this.direction = direction.normalized;
         }
-
-        public Vector3 GetPoint(float distance)
-        {
-            return origin + direction * distance;
-        }
     }
 
     public struct RaycastHit
@@ -194,17 +184,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
-
-        public Transform transform
-        {
-            get { return collider != null ? collider.transform : null; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider != null ? collider.attachedRigidbody : null; }
-        }
     }
 
     public class Collision
@@ -220,16 +199,6 @@ namespace UnityEngine
         {
             get { return collider.gameObject; }
         }
-
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider.attachedRigidbody; }
-        }
     }
 
     public static class Physics
@@ -239,30 +208,14 @@ namespace UnityEngine
         public const int AllLayers = ~0;
         public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            RaycastHit hit;
-            return PhysicsWorld.Cast(origin, direction, maxDistance, layerMask, null, out hit);
-        }
-
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
             return PhysicsWorld.Cast(origin, direction, maxDistance, layerMask, null, out hitInfo);
         }
 
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(ray.origin, ray.direction, maxDistance, layerMask);
-        }
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
             return PhysicsWorld.Cast(ray.origin, ray.direction, maxDistance, layerMask, null, out hitInfo);
-        }
-
-        public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(start, end - start, (end - start).magnitude, layerMask);
         }
 
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
@@ -439,7 +392,7 @@ namespace UnityEngine
                 if (c.GetShape().RayHit(origin, d, out t, out n) && t <= best)
                 {
                     best = t;
-                    hit = new RaycastHit { collider = c, point = origin + d * t, normal = n, distance = t };
+                    hit = new RaycastHit { collider = c, point = origin + d * t, normal = n };
                 }
             }
             return hit.collider != null;

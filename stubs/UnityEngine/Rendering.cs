@@ -3,38 +3,20 @@ namespace UnityEngine
 {
     public class Material : Object
     {
-        public Color color = Color.white;
     }
 
     public class Renderer : Component
     {
         public bool enabled { get; set; } = true;
-        public Material material { get; set; }
     }
 
     public class MeshRenderer : Renderer
     {
     }
 
-    public class SkinnedMeshRenderer : Renderer
-    {
-    }
-
     public class ParticleSystem : Component
     {
         public float startSize = 1f;
-
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
     }
 
     /// <summary>The legacy particle emitter.</summary>

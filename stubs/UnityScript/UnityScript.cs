@@ -10,20 +10,6 @@ namespace UnityScript.Lang
         public Array()
         {
         }
-
-        public Array(params object[] items) : base(items)
-        {
-        }
-
-        public int length
-        {
-            get { return Count; }
-        }
-
-        public void Push(object value)
-        {
-            Add(value);
-        }
     }
 
     public static class UnityRuntimeServices
