@@ -139,17 +139,19 @@ public class AnimalAndHorseTests
         var walk = Walk(archer, fakeHorse, fire, prc, gc, waves.gameObject);
         new[] { ride, waves.gameObject, rig, walk.gameObject, walk2.gameObject }.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList().ForEach(Scenes.Fill);
 
-        // The walk: controls off, the player put on the path, walking. PatrolBehaviorNext never steps its
-        // points itself (its Update only reads the index), so the step comes as an animation event would send it.
+        // The walk: controls off, the player put on the path, walking to the first point, 1 s of turning
+        // there, then the crouch and, 1 s later, the waves.
         Host.Run(0.1f);
         Assert.Contains("sound: playerWalkSound", Play.Log);
         Assert.Equal(36.41f, tpc.transform.position.x, 2);
         Assert.True(fakeHorse.activeSelf && !fire.activeSelf && !prc.enabled && !gc.enabled);
         Assert.True(archer.GetComponent<Animation>().IsPlaying("walk"));
-        walk.gameObject.SendMessage("ChooseNextDestination");
-        Host.Run(0.5f);
+        Host.Run(1.6f);
+        Assert.InRange(walk.transform.position.z, 1.5f, 1.6f);
+        Assert.True(archer.GetComponent<Animation>().IsPlaying("walk"));
+        Host.Run(0.2f);
         Assert.True(archer.GetComponent<Animation>().IsPlaying("crouchBow"));
-        Host.Run(0.6f);
+        Host.Run(1.1f);
         Assert.True(waves.gameObject.activeSelf && !walk.enabled);
 
         // The waves come 9.5 s later, each once the one before has lost its last capsule.
@@ -173,8 +175,9 @@ public class AnimalAndHorseTests
         Assert.True(walk2.enabled && !waves.enabled);
 
         // Getting on: the second walk hands over to the ride, which mounts, rears for 2 s, runs and completes the mission.
-        walk2.gameObject.SendMessage("ChooseNextDestination");
-        Host.Run(1.1f);
+        Host.Run(2.6f);
+        Assert.False(ride.activeSelf);
+        Host.Run(0.2f);
         Assert.True(ride.activeSelf);
         Assert.Equal(10.8f, tpc.transform.position.x, 1);
         Assert.True(archer.GetComponent<Animation>().IsPlaying("archerHorseGetOn"));
@@ -191,13 +194,14 @@ public class AnimalAndHorseTests
         Assert.True(GameController.missionComplete && gc.enabled && camera.activeSelf);
     }
 
-    /// <summary>A scripted walk of the player that crouches and turns on next once stepped to its second point.</summary>
+    /// <summary>A scripted walk of the player to a point 2 ahead, a wait of 2 s there (1 s turning), then toward the next, crouching and turning on next.</summary>
     static PatrolBehaviorNext Walk(GameObject player, GameObject fakeHorse, GameObject fire, PlayerRelativeControl prc, GameController gc, GameObject next)
     {
         var walk = Scenes.Obj("Walk", null, Vector3.zero, typeof(AudioSource), typeof(PatrolBehaviorNext)).GetComponent<PatrolBehaviorNext>();
         (walk.player, walk.fakeHorse, walk.FireButton, walk.PlayerRelativeCont, walk.GameControllerScript, walk.nextWaypoints) = (player, fakeHorse, fire, prc, gc, next);
         walk.playerRotation = Scenes.Obj("PlayerRotation", walk.gameObject, Vector3.one);
-        walk.patrolPoints = new[] { walk.transform, walk.playerRotation.transform };
+        walk.patrolPoints = new[] { Scenes.Obj("Point1", null, new Vector3(0, 0, 2)).transform, Scenes.Obj("Point2", null, new Vector3(0, 0, 4)).transform };
+        walk.delayAtPatrolPointMin = walk.delayAtPatrolPointMax = 2;
         return walk;
     }
 }

@@ -129,6 +129,12 @@ public class PatrolBehaviorNext : MonoBehaviour
 
 	public void Update()	// FUNCTION DETERMINES WHICH ANIMATION TO PLAY BASED ON POINT
 	{
+		// Walks while no wait runs (Start's -1, or below the wait's last second), else waits.
+		if (timeToWaitBeforeNextMove < 1)
+			UpdateMovingToNextPatrolPoint();
+		else
+			UpdateWaitingForNextMove();
+
 		// Index 0 walks. Index 1 crossfades into the crouch over 1 s and hands over about one
 		// second later.
 		if(patrolPointIndex == 0)
