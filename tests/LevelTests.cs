@@ -182,15 +182,16 @@ public class LevelTests
     }
 
     [Fact]
-    public void AStagRunsOffAfterAHitAndDiesAtTheSecondAWolfGivesChaseAndTheQuiverFillsAfterTheLast()
+    public void AStagRunsOffAfterAHitAndDiesAtTheSecondARabbitADogAndAWolfAnswerAHitAndTheQuiverFillsAfterTheLast()
     {
         Play.Practice("30m");
         destroyAnimals.isStag1 = destroyAnimals.isStag11 = false;
         var player = GameObject.Find("Third Person Control");
         moveaway.player = player.transform;
         GameObject.Find("Target4").SetActive(false);
-        var stag = Scenes.Obj("Stag", null, new Vector3(0.82f, 1, 10), typeof(CharacterController), typeof(Animation), typeof(PatrolBehaviornew), typeof(moveaway), typeof(hitMoveDestIns1));
+        var stag = Scenes.Obj("Stag", null, new Vector3(1.2f, 1, 10), typeof(CharacterController), typeof(Animation), typeof(PatrolBehaviornew), typeof(moveaway), typeof(hitMoveDestIns1));
         stag.tag = "Stag1";
+        stag.GetComponent<CharacterController>().radius = 1;
         stag.GetComponent<PatrolBehaviornew>().enabled = stag.GetComponent<moveaway>().enabled = false;
         Host.Run(1.5f);
         Release();
@@ -201,19 +202,31 @@ public class LevelTests
         Host.Run(0.3f);
         Assert.True(stag.GetComponent<Animation>().IsPlaying("run"));
         Assert.False(FireButton.Stagbool);
-        // It runs into the walls and a new stag comes: the second hit kills it.
-        stag.SetActive(false);
-        stag = Scenes.Obj("Stag", null, new Vector3(0.82f, 1, 10), typeof(CharacterController), typeof(Animation));
-        stag.tag = "Stag1";
+        // The second hit, while it runs, kills it: it stops running and its death plays on.
         Host.Run(1);
         Release();
         Assert.Equal(0, FireButton.staghealth1);
+        Host.Run(0.5f);
         Assert.True(stag.GetComponent<Animation>().IsPlaying("death"));
+        Assert.False(stag.GetComponent<Animation>().IsPlaying("run"));
         stag.SetActive(false);
 
-        var wolf = Scenes.Obj("Wolf", null, new Vector3(0.82f, 1, 10), typeof(BoxCollider), typeof(Animation), typeof(AudioSource), typeof(PatrolBehaviornew), typeof(wolfAI), typeof(PatrolToplayer));
+        // A rabbit (as newController spawns it) dies for newController to heal; a dog plays the death dogArrow waits for.
+        var rabbit = Scenes.Obj("RABBIT1(Clone)", null, new Vector3(0.55f, 1, 10), typeof(BoxCollider), typeof(Animation));
+        Host.Run(1.5f);
+        Release();
+        Assert.True(rabbit.GetComponent<Animation>().IsPlaying("death"));
+        rabbit.SetActive(false);
+        var dog = Scenes.Obj("Dog", null, new Vector3(0.55f, 1, 10), typeof(BoxCollider), typeof(Animation));
+        dog.tag = "Dog";
+        Host.Run(2);
+        Release();
+        Assert.True(dog.GetComponent<Animation>().IsPlaying("Death01"));
+        dog.SetActive(false);
+
+        var wolf = Scenes.Obj("Wolf", null, new Vector3(0.55f, 1, 10), typeof(BoxCollider), typeof(Animation), typeof(AudioSource), typeof(PatrolBehaviornew), typeof(wolfAI), typeof(PatrolToplayer));
         var patrol = wolf.GetComponent<PatrolBehaviornew>();
-        patrol.patrolPoints = new[] { Scenes.Obj("WolfPatrol", null, new Vector3(0.82f, 1, 100)).transform };
+        patrol.patrolPoints = new[] { Scenes.Obj("WolfPatrol", null, new Vector3(0.55f, 1, 100)).transform };
         Scenes.Fill(patrol);
         Scenes.Fill(wolf.GetComponent<PatrolToplayer>());
         wolf.GetComponent<wolfAI>().enabled = wolf.GetComponent<PatrolToplayer>().enabled = false;
@@ -223,12 +236,14 @@ public class LevelTests
         Assert.False(patrol.enabled);
         wolf.SetActive(false);
 
-        // Seven more at nothing: the tenth is the quiver's last, and the next draw takes the first again.
+        // Five more at nothing, each drawn arrow back in the quiver once released: the tenth is the
+        // quiver's last, and the next draw takes the first again.
         var arrows = Object.FindObjectOfType<FireButton>().arrows;
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < 5; i++)
         {
             Host.Run(2);
-            Assert.Equal("Bip01 R Hand", arrows[i + 3].transform.parent.name);
+            Assert.Equal("Bip01 R Hand", arrows[i + 5].transform.parent.name);
+            Assert.All(arrows.Take(i + 5), a => Assert.Equal("Quiver", a.transform.parent.name));
             Release();
         }
         Host.Run(1.5f);

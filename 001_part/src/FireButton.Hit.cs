@@ -1,9 +1,13 @@
 public partial class FireButton
 {
+    /// <summary>Set by a release with arrows left. FireButton.Update sends the drawn arrow back to the quiver in that frame, so the index moves on in the next: the next draw takes the next arrow.</summary>
+    private bool nextArrow;
+
     /// <summary>
     /// Resolves each released shot once: general is set by the release, startFireSound is cleared
     /// by the first call and armed again by StartSoundAgain once general has dropped. What dies is
-    /// decided by the crosshair hit; the arrow that flies is the visible one.
+    /// decided by the crosshair hit; the arrow that flies is the visible one. A rabbit (newController's
+    /// RABBIT1/RABBIT2) plays its "death" and a dog its "Death01", which their scripts wait for.
     /// </summary>
     public virtual void checkHit()
     {
@@ -14,6 +18,11 @@ public partial class FireButton
         }
         if (!this.startFireSound)
         {
+            if (this.nextArrow)
+            {
+                this.currentArrow++;
+                this.nextArrow = false;
+            }
             return;
         }
         this.startFireSound = false;
@@ -31,7 +40,7 @@ public partial class FireButton
         }
         if (this.currentArrow < this.arrows.Length - 1)
         {
-            this.currentArrow++;
+            this.nextArrow = true;
         }
         else
         {
@@ -67,29 +76,43 @@ public partial class FireButton
             if (target.tag == "Stag1")
             {
                 health = --FireButton.staghealth1;
+                destroyAnimals.isStag11 &= health != 0;
             }
             else if (target.tag == "Stag2")
             {
                 health = --FireButton.staghealth2;
+                destroyAnimals.isStag22 &= health != 0;
             }
             else if (target.tag == "Stag3")
             {
                 health = --FireButton.staghealth3;
+                destroyAnimals.isStag33 &= health != 0;
             }
             else if (target.tag == "Stag4")
             {
                 health = --FireButton.staghealth4;
+                destroyAnimals.isStag44 &= health != 0;
             }
             else if (target.tag == "Stag5")
             {
                 health = --FireButton.staghealth5;
+                destroyAnimals.isStag55 &= health != 0;
             }
             FireButton.Stagbool = true;
             this.Invoke("StagboolFunc", 1f);
+            // At 0 its running phase is over (above), so hitMoveDestIns's run no longer cuts the death.
             if (health == 0)
             {
                 target.GetComponent<UnityEngine.Animation>().Play("death");
             }
+        }
+        else if (target.name.StartsWith("RABBIT"))
+        {
+            target.GetComponent<UnityEngine.Animation>().Play("death");
+        }
+        else if (target.tag == "Dog")
+        {
+            target.GetComponent<UnityEngine.Animation>().Play("Death01");
         }
         else if (target.GetComponent(typeof(wolfAI)) != null)
         {
