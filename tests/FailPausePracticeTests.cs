@@ -22,7 +22,6 @@ public class FailPausePracticeTests : System.IDisposable
     [Fact]
     public void PracticeAtADistanceCountsHitsInItsTargetClearsAtEightAndTheNextButtonMovesOn()
     {
-        GuiManager.checkPoint = 0;
         Play.Menu();
         PlayerPrefs.SetString("100m", "true");
         Play.Click("Practice");
@@ -134,7 +133,6 @@ public class FailPausePracticeTests : System.IDisposable
     [Fact]
     public void AFailedPracticeRestartsInPlaceAndCanFailAgainWhileAFailedLevelRestartsFromTheMenu()
     {
-        GuiManager.checkPoint = 0;
         Play.Practice("30m");
         GameController.totalArrows = 0;
         Host.Run(1);
@@ -169,5 +167,46 @@ public class FailPausePracticeTests : System.IDisposable
         Assert.Equal(1, Application.loadedLevel);
         Assert.False(GameController.levelFailed);
         Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void APlayLeavesNothingBehindForTheNextPracticeOrLevel()
+    {
+        // Level 1: zone 1 walked into, the level cleared, then paused and left by the menu button.
+        Play.Level(1);
+        Host.Run(1);
+        var root = GameObject.Find("Third Person Control").transform;
+        root.position = new Vector3(-4, 1, 4);
+        Host.Frame();
+        Assert.False(Trigger1Enemy1.isOneTrig);
+        controller.noOfDeath = 5;
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Play.Tap("guiSkin[2]");
+        Host.Frame();
+        Assert.Equal(1f, AudioListener.volume);
+
+        // Practice: its own chain, one hit does not clear it, and the arrow has no flame.
+        Play.Click("Practice");
+        Play.Click("30m");
+        Host.Frame();
+        Assert.Equal(0, GuiManager.checkPoint);
+        Shoot();
+        Host.Run(2);
+        Assert.Equal(1, GameController.arrowHitted);
+        Assert.False(GameController.missionComplete);
+        Assert.False(Object.FindObjectOfType<firearrows.ArrowLogic>().transform.Find("Flame").gameObject.activeSelf);
+
+        // Level 1 again from the menu: zone 1 wakes its archer.
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Play.Tap("guiSkin[2]");
+        Host.Frame();
+        Play.Click("Levels");
+        Play.Click("Level 1");
+        Host.Run(1);
+        GameObject.Find("Third Person Control").transform.position = new Vector3(-4, 1, 4);
+        Host.Frame();
+        Assert.True(GameObject.Find("EnemyArcher1a").GetComponent<ArcherEnemyAI>().enabled);
     }
 }

@@ -120,6 +120,7 @@ public class GameController : MonoBehaviour {
 		EnemyProjectile.playerHit = false;
 		FireButton.general = false;
 		FireButton.check = true;
+		controller.noOfDeath = 0;
 		arrowHitted = 0;
 		totalArrows = 10;
 		// rect for pause button

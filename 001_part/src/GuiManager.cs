@@ -18,6 +18,10 @@ public class GuiManager : MonoBehaviour {
 	private bool practiceList;
 
 	void Start () {
+		// Each start: sound back on after a muted pause or fail screen, and no fire arrows until
+		// controller reaches checkpoint 5.
+		AudioListener.volume = 1;
+		PlayerPrefs.SetString("CheckPoint5","no");
 		// First start: the values the other scripts compare against.
 		if(!PlayerPrefs.HasKey("MusicOn")){
 			PlayerPrefs.SetString("MusicOn","True");
@@ -97,6 +101,7 @@ public class GuiManager : MonoBehaviour {
 				if(k > 1 && PlayerPrefs.GetString(openKeys[k - 1]) != "true")
 					continue;
 				if(GUI.Button(new Rect(SW * 0.45f, SH * (0.1f + 0.15f * (k - 1)), SW * 0.25f, SH * 0.12f), labels[k - 1])){
+					checkPoint = 0;
 					practicelevels = k;
 					once = true;
 					isPractice = true;
