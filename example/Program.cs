@@ -3,12 +3,13 @@ using System;
 using System.Globalization;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
     /// <summary>
     /// Lines: "wait S" runs S seconds; "key K" presses KeyCode K, "touch X Y" taps a screen point (y
     /// from the bottom), "click X Y" clicks a GUI point (y from the top), each for one frame;
-    /// "screen" prints what the last GUI pass drew; "quit" or the end of input ends the run.
+    /// "touch X Y S" holds the touch for S seconds; "screen" prints what the last GUI pass drew;
+    /// "quit" or the end of input ends the run.
     /// "--editor" runs as the editor, where the scripts read the keyboard instead of touches.
     /// </summary>
     public static void Main(string[] args)
@@ -33,8 +34,7 @@ static class Program
                     Host.Frame();
                     break;
                 case "touch":
-                    Host.Touch(Number(w[1]), Number(w[2]));
-                    Host.Frame();
+                    Touch(Number(w[1]), Number(w[2]), w.Length > 3 ? Number(w[3]) : 0f);
                     break;
                 case "click":
                     Host.Click(Number(w[1]), Number(w[2]));
@@ -46,9 +46,19 @@ static class Program
                 case "quit":
                     return;
                 default:
-                    Host.Output("unknown command (wait S, key K, touch X Y, click X Y, screen, quit)");
+                    Host.Output("unknown command (wait S, key K, touch X Y [S], click X Y, screen, quit)");
                     break;
             }
+        }
+    }
+
+    /// <summary>A touch at a screen point held for that long in frames of 1/60 s (one frame at least): Began, then Stationary.</summary>
+    public static void Touch(float x, float y, float seconds)
+    {
+        for (int i = 0, n = Math.Max(1, (int)Math.Round(seconds * 60f)); i < n; i++)
+        {
+            Host.Touch(x, y, i == 0 ? TouchPhase.Began : TouchPhase.Stationary);
+            Host.Frame();
         }
     }
 

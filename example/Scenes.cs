@@ -89,12 +89,16 @@ public static class Scenes
             Set(ctl, "EnvrmntCP" + n, Obj("EnvrmntCP" + n, null, new Vector3(100 * (n - 1), 0, 20)));
             Set(ctl, "PlayerCP" + n, Obj("PlayerCP" + n, null, new Vector3(100 * (n - 1), 1, 0)));
             Set(ctl, "EnemiesCP" + n, Enemies(n, archers[n - 1], arrow, player.transform));
-            // The zones lie beside the walk ahead of checkpoint 1, off the crosshair's line.
-            var zone = Obj("Trigger" + n, null, new Vector3(-4, 1, 4 * n), typeof(BoxCollider), zones[n - 1]);
+            // The zones lie side by side across the walk ahead of checkpoint 1, on the Ignore Raycast
+            // layer (2) so that the crosshair passes through them.
+            var zone = Obj("Trigger" + n, null, new Vector3(-1 - 3 * n, 1, 4), typeof(BoxCollider), zones[n - 1]);
+            zone.layer = 2;
             zone.GetComponent<BoxCollider>().isTrigger = true;
             zone.GetComponent<BoxCollider>().size = new Vector3(2, 2, 2);
             Set(ctl, "Trigger" + n, Off(zone));
         }
+        // A fire at checkpoint 5 burns beside the end of EnemyArcher23's patrol, within getFire's 3 units.
+        ctl.firedObject1 = Off(Obj("firedObject1", null, new Vector3(399.55f, 1, 24), typeof(getFire)));
         for (int n = 1; n <= 4; n++)
         {
             string fly = "Fly" + n + "to" + (n + 1);
@@ -160,8 +164,12 @@ public static class Scenes
         var cam = Obj("Main Camera", pivot, new Vector3(0.8248644f, 0.703126f, -2.907867f), typeof(Camera), typeof(AudioListener));
         cam.tag = "MainCamera";
         var spawn = Obj("ArrowInstantiate", archer, Aim + new Vector3(0, 0, 0.8f));
-        var stick = Obj("Joystick", null, Vector3.zero, typeof(Joystick));
-        var pad = Obj("Touchpad", null, Vector3.zero, typeof(Joystick));
+        // The sticks where the thumbs are: the joystick bottom left, the touchpad on the right half
+        // clear of the fire and sniper buttons (screen pixels, y from the bottom).
+        var stick = Obj("Joystick", null, Vector3.zero, typeof(GUITexture), typeof(Joystick));
+        stick.GetComponent<GUITexture>().pixelInset = new Rect(40, 40, 200, 200);
+        var pad = Obj("Touchpad", null, Vector3.zero, typeof(GUITexture), typeof(Joystick));
+        pad.GetComponent<GUITexture>().pixelInset = new Rect(660, 200, 300, 300);
 
         var prc = root.GetComponent<PlayerRelativeControl>();
         prc.moveJoystick = stick.GetComponent<Joystick>();
@@ -235,13 +243,14 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Enemy group n, a prefab controller instantiates at checkpoint n: its archers stand idle
+    /// Enemy group n (FirstCP to FiveCP, the names the restarts remove their clones by), a prefab
+    /// controller instantiates at checkpoint n: its archers stand idle
     /// (EnemyNormal) with the scripts controller and the zones switch (BowArrow, PatrolBehaviornew,
     /// ArcherEnemyAI, the strafe) off; group 2 also has the swordsman.
     /// </summary>
     static GameObject Enemies(int n, string[] names, GameObject arrow, Transform player)
     {
-        var group = Obj("EnemiesCP" + n, null, new Vector3(100 * (n - 1), 0, 0));
+        var group = Obj(new[] { "FirstCP", "SecondCP", "ThirdCP", "FourthCP", "FiveCP" }[n - 1], null, new Vector3(100 * (n - 1), 0, 0));
         for (int i = 0; i < names.Length; i++)
         {
             // EnemyArcher1a-9i idle with EnemyNormal1-9, the rest with EnemyNormal6.
@@ -268,7 +277,8 @@ public static class Scenes
             ai.sword.AddComponent<BoxCollider>().isTrigger = true;
             ai.sword.AddComponent<AudioSource>();
             Add<swordHit>(ai.sword).bloodPrefab = arrow.GetComponent<EnemyProjectile>().bloodPrefab;
-            Patrol(man.GetComponent<PatrolBehaviornewlivemenu>(), new Vector3(Aim.x, 1, 1.5f));
+            // He stops 0.5 short of his last point, 1.7 from the player: within EnemyNormal10's reach of 2.
+            Patrol(man.GetComponent<PatrolBehaviornewlivemenu>(), new Vector3(Aim.x, 1, 1));
         }
         return Prefab(group);
     }

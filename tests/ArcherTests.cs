@@ -4,16 +4,6 @@ using Xunit;
 
 public class ArcherTests
 {
-    /// <summary>Holds a touch at a screen point (y from the bottom) for that long, one frame at a time.</summary>
-    static void Hold(float x, float y, float seconds)
-    {
-        for (int i = 0; i < (int)System.Math.Round(seconds * 60); i++)
-        {
-            Host.Touch(x, y);
-            Host.Frame();
-        }
-    }
-
     static bool Playing(string obj, string clip)
     {
         return GameObject.Find(obj).GetComponent<Animation>().IsPlaying(clip);
@@ -46,31 +36,29 @@ public class ArcherTests
         PlayerPrefs.SetString("MusicOn", "True");
         var root = GameObject.Find("Third Person Control").transform;
         var prc = root.GetComponent<PlayerRelativeControl>();
-        GameObject.Find("Joystick").AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 200, 200);
-        GameObject.Find("Touchpad").AddComponent<GUITexture>().pixelInset = new Rect(900, 400, 200, 200);
         var npc = Scenes.Obj("Npc", null, Vector3.zero, typeof(HorizontalMovementScript)).GetComponent<HorizontalMovementScript>();
         npc.rotateJoystick = prc.rotateJoystick;
         npc.cameraPivot = Scenes.Obj("NpcPivot", npc.gameObject, Vector3.zero).transform;
 
         // Stick up: a walk at 1 unit/s with footsteps, a run at 1.5 after 3 s.
-        Hold(100, 190, 3);
+        Program.Touch(140, 230, 3);
         Assert.InRange(root.position.z, 2.9f, 3.1f);
         Assert.True(Playing("ArcherPlayer", "playerwalkAnim"));
         Assert.InRange(Count("sound: walksoundclip"), 2, 4);
-        Hold(100, 190, 1);
+        Program.Touch(140, 230, 1);
         Assert.InRange(root.position.z, 4.4f, 4.6f);
         Assert.True(Playing("ArcherPlayer", "runPlayerWithBowForwAnim"));
 
         // Stick right: a strafe, the camera pivot drifting the other way; no footsteps with the music off.
         PlayerPrefs.SetString("MusicOn", "False");
         int steps = Count("sound: walksoundclip");
-        Hold(190, 100, 1);
+        Program.Touch(230, 140, 1);
         Assert.InRange(root.position.x, 0.9f, 1.1f);
         Assert.True(prc.cameraPivot.localPosition.x < -0.2f);
         Assert.Equal(steps, Count("sound: walksoundclip"));
 
         // The touchpad turns the player and a HorizontalMovementScript alike, 45 degrees/s at 0.9.
-        Hold(1090, 500, 1);
+        Program.Touch(945, 350, 1);
         Assert.InRange(root.eulerAngles.y, 44, 46);
         Assert.InRange(npc.transform.eulerAngles.y, 44, 46);
 
@@ -88,9 +76,9 @@ public class ArcherTests
         prc.RightArrow.SetActive(false);
         prc.LeftCrouch();
         Assert.False(prc.LeftArrow.activeSelf);
-        Hold(10, 100, 0.5f);
+        Program.Touch(50, 140, 0.5f);
         Assert.True(PlayerRelativeControl.isCrouch);
-        Hold(10, 100, 1.5f);
+        Program.Touch(50, 140, 1.5f);
         Assert.False(PlayerRelativeControl.isCrouch);
         Assert.True(prc.RightArrow.activeSelf && ft.rightTrigger.activeSelf);
         Assert.False(ft.leftTrigger.activeSelf);
@@ -101,7 +89,7 @@ public class ArcherTests
         var saddle = Scenes.Obj("horseSaddle", horse, Vector3.zero, typeof(Animation));
         prc.horse = horse.transform;
         FireButton.enableHorse = true;
-        Hold(100, 190, 0.1f);
+        Program.Touch(140, 230, 0.1f);
         FireButton.enableHorse = false;
         Assert.Equal(spine.transform, prc.archer.parent);
         Assert.True(saddle.GetComponent<Animation>().IsPlaying(prc.horsewalkAnim.name));
@@ -116,6 +104,23 @@ public class ArcherTests
         Assert.True(GameController.onDeath);
         controller.MAX_HEALTH = 1000;
         GameController.onDeath = false;
+    }
+
+    [Fact]
+    public void AtCheckpointTwoTheSwordsmanWalksUpToThePlayerAndHisThrustIsLethal()
+    {
+        Play.Menu();
+        PlayerPrefs.SetString("LEVEL2", "true");
+        Play.Click("Levels");
+        Play.Click("Level 2");
+        // 6 s of slow-motion cutaway and the fly-over, then he comes from 25 ahead.
+        Host.Run(25);
+        Assert.Equal(1000, controller.MAX_HEALTH);
+        Host.Run(6);
+        Assert.True(EnemyNormal10.isTrigger);
+        Assert.True(Playing("EnemySwordsman", "ARCH_thrust"));
+        Assert.Equal(-1, controller.MAX_HEALTH);
+        controller.MAX_HEALTH = 1000;
     }
 
     [Fact]
@@ -160,7 +165,7 @@ public class ArcherTests
         Assert.Equal(0, Arrows());
         // TriggerEnemy2 starts EnemyArcher2b's patrol.
         Assert.False(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
-        Enter(new Vector3(-4, 1, 8));
+        Enter(new Vector3(-7, 1, 4));
         Assert.True(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
         // Pause, restart: the flag is re-armed and the zone wakes it again.
         Play.Tap("guiSkin[0]");

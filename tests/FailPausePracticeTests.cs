@@ -103,6 +103,9 @@ public class FailPausePracticeTests : System.IDisposable
         Play.Tap("guiSkin[1]");
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(10, GameController.totalArrows);
+        // The restart replaces the checkpoint's archers.
+        Host.Frame();
+        Assert.Single(Object.FindObjectsOfType<EnemyNormal1>());
         Assert.True(gc.fireButton.activeSelf);
         Host.PressKey(KeyCode.Escape);
         Host.Frame();

@@ -279,6 +279,9 @@ public class LevelTests
         Assert.False(GameController.missionComplete);
         Assert.Equal(6, controller.noOfDeath);
         Assert.Equal(ctl.PlayerCP2.transform.position, ctl.ArcherPlayer.transform.position);
+        // It does not clear again by itself; the clearing count does.
+        RunGame(4.1f);
+        Assert.False(GameController.missionComplete);
         controller.noOfDeath = 11;
         RunGame(4.1f);
         ClickStyle("guiSkin[2]");

@@ -900,6 +900,9 @@ public class GameController : MonoBehaviour {
 				if(PlayerPrefs.GetString("MusicOn") == "True")
 					GetComponent<AudioSource>().PlayOneShot(buttonClick, 2);
 				AudioListener.volume = 1;
+				// Off the clearing count before FireButton, re-armed below, can see it again;
+				// controller's replay sets the checkpoint's own count.
+				controller.noOfDeath = 0;
 				totalArrows = 10;
 				arrowHitted = 0;
 				Time.timeScale=1;
