@@ -109,10 +109,7 @@ public class ArcherTests
     [Fact]
     public void AtCheckpointTwoTheSwordsmanWalksUpToThePlayerAndHisThrustIsLethal()
     {
-        Play.Menu();
-        PlayerPrefs.SetString("LEVEL2", "true");
-        Play.Click("Levels");
-        Play.Click("Level 2");
+        Play.Level(2);
         // 6 s of slow-motion cutaway and the fly-over, then he comes from 25 ahead.
         Host.Run(25);
         Assert.Equal(1000, controller.MAX_HEALTH);
@@ -126,10 +123,7 @@ public class ArcherTests
     [Fact]
     public void AtCheckpointThreeTheArchersTurnToThePlayerAndEachArrowThatHitsCosts50Health()
     {
-        Play.Menu();
-        PlayerPrefs.SetString("LEVEL3", "true");
-        Play.Click("Levels");
-        Play.Click("Level 3");
+        Play.Level(3);
         Host.Run(11.5f);
         var archer = GameObject.Find("EnemyArcher11");
         Assert.True(archer.GetComponent<ArcherEnemyAI>().enabled);

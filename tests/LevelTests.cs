@@ -8,11 +8,7 @@ public class LevelTests
     /// <summary>Into scene 2 at checkpoint n through the menu, with level n opened in the prefs.</summary>
     static controller Level(int n, bool editor = false)
     {
-        Play.Menu(editor);
-        PlayerPrefs.SetString("LEVEL" + n, "true");
-        Play.Click("Levels");
-        Play.Click("Level " + n);
-        Host.Frame();
+        Play.Level(n, editor);
         return Object.FindObjectOfType<controller>();
     }
 

@@ -54,10 +54,11 @@ static class Play
         Click(Host.Gui.Last(i => i.Kind == "button" && i.Style == style).Rect);
     }
 
-    /// <summary>Into the level of checkpoint n through the menu's buttons (level n must be open).</summary>
+    /// <summary>Into the level of checkpoint n through the menu's buttons, with level n opened in the prefs.</summary>
     public static void Level(int n, bool editor = false)
     {
         Menu(editor);
+        PlayerPrefs.SetString("LEVEL" + n, "true");
         Click("Levels");
         Click("Level " + n);
         Host.Frame();
