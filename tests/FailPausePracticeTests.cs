@@ -82,6 +82,10 @@ public class FailPausePracticeTests : System.IDisposable
     {
         Play.Level(1);
         var gc = Object.FindObjectOfType<GameController>();
+        // One shot first: the restart comes while Playerhealth is 11.
+        Host.Run(1.5f);
+        Host.Touch(1100, 100);
+        Host.Run(1.1f);
         Play.Click(Host.Gui.First(i => i.Texture == "texPause").Rect);
         int heard = Play.Log.Count;
         Assert.True(GameController.isPause);
@@ -103,10 +107,16 @@ public class FailPausePracticeTests : System.IDisposable
         Play.Tap("guiSkin[1]");
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(10, GameController.totalArrows);
-        // The restart replaces the checkpoint's archers.
+        // The restart replaces the checkpoint's archers, asleep until the next first shot wakes them.
         Host.Frame();
         Assert.Single(Object.FindObjectsOfType<EnemyNormal1>());
         Assert.True(gc.fireButton.activeSelf);
+        Assert.False(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
+        Host.Run(1.5f);
+        Host.Touch(1100, 100);
+        Host.Run(0.1f);
+        Assert.True(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
+        Assert.DoesNotContain(Play.Log, l => l.StartsWith("exception"));
         Host.PressKey(KeyCode.Escape);
         Host.Frame();
         Play.Tap("guiSkin[2]");

@@ -52,7 +52,7 @@ public class controller: MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(PlayerPrefs.GetString("MusicOn")=="False") ArcherDummy.GetComponent<AudioSource>().enabled=false;
-		if( GameObject.Find("ArcherPlayer") != null && FireButton.Playerhealth == 11 && GuiManager.checkPoint == 1 && check ){
+		if( GameObject.Find("ArcherPlayer") != null && FireButton.Playerhealth == 11 && GuiManager.checkPoint == 1 && check && !isFly ){
 			print (" in check");
 			GameObject.Find("EnemyArcher1a").GetComponent< EnemyNormal1>().enabled = false;
 			GameObject.Find("EnemyArcher1a").GetComponent< BowArrow>().enabled = true;
