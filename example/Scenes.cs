@@ -271,10 +271,14 @@ public static class Scenes
         }
         if (n == 2)
         {
-            var man = Archer(group, "EnemySwordsman", new Vector3(Aim.x - 2, 1, 25), arrow, typeof(EnemyNormal10), typeof(PatrolBehaviornewlivemenu));
+            // He starts 45 ahead: still walking when the fly-over lands, at his last point some 10 s later.
+            var man = Archer(group, "EnemySwordsman", new Vector3(Aim.x - 2, 1, 45), arrow, typeof(EnemyNormal10), typeof(PatrolBehaviornewlivemenu));
             var ai = man.GetComponent<EnemyNormal10>();
             ai.player = player;
-            ai.sword.AddComponent<BoxCollider>().isTrigger = true;
+            // A thin blade at his side, off the crosshair's line to his body.
+            var blade = ai.sword.AddComponent<BoxCollider>();
+            blade.isTrigger = true;
+            blade.size = new Vector3(0.05f, 0.05f, 1);
             ai.sword.AddComponent<AudioSource>();
             Add<swordHit>(ai.sword).bloodPrefab = arrow.GetComponent<EnemyProjectile>().bloodPrefab;
             // He stops 0.5 short of his last point, 1.7 from the player: within EnemyNormal10's reach of 2.

@@ -110,14 +110,37 @@ public class ArcherTests
     public void AtCheckpointTwoTheSwordsmanWalksUpToThePlayerAndHisThrustIsLethal()
     {
         Play.Level(2);
-        // 6 s of slow-motion cutaway and the fly-over, then he comes from 25 ahead.
-        Host.Run(25);
-        Assert.Equal(1000, controller.MAX_HEALTH);
-        Host.Run(6);
+        // 6 s of slow-motion cutaway and the fly-over: the player lands as he comes from 45 ahead.
+        Host.Run(29);
+        Assert.True(GameObject.Find("EnemySwordsman").GetComponent<EnemyNormal10>().dist > 2);
+        Assert.False(EnemyNormal10.isTrigger);
+        // He waits 1-4 s at his start, walks 22 s, swings 2 s.
+        Host.Run(13);
         Assert.True(EnemyNormal10.isTrigger);
         Assert.True(Playing("EnemySwordsman", "ARCH_thrust"));
         Assert.Equal(-1, controller.MAX_HEALTH);
-        controller.MAX_HEALTH = 1000;
+        Host.Run(2.1f);
+        Assert.True(GameController.levelFailed);
+    }
+
+    [Fact]
+    public void AtCheckpointTwoAShotAtTheSwordsmanKillsHimBeforeHeReachesThePlayer()
+    {
+        Play.Level(2);
+        var man = GameObject.Find("EnemySwordsman").GetComponent<EnemyNormal10>();
+        // Near the player he walks into the crosshair; his sword, beside him, leaves the shot to his body.
+        Host.Run(29);
+        while (man.dist > 4)
+        {
+            Host.Frame();
+        }
+        Host.Touch(1100, 100);
+        Host.Run(0.1f);
+        Assert.True(Playing("EnemySwordsman", "ARCH_Dying"));
+        Assert.Equal(7, controller.noOfDeath);
+        Host.Run(10);
+        Assert.False(EnemyNormal10.isTrigger);
+        Assert.True(controller.MAX_HEALTH > 0);
     }
 
     [Fact]
