@@ -134,8 +134,7 @@ public class ArcherTests
         {
             Host.Frame();
         }
-        Host.Touch(1100, 100);
-        Host.Run(0.1f);
+        Play.Release();
         Assert.True(Playing("EnemySwordsman", "ARCH_Dying"));
         Assert.Equal(7, controller.noOfDeath);
         Host.Run(10);

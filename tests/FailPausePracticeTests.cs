@@ -84,8 +84,8 @@ public class FailPausePracticeTests : System.IDisposable
         var gc = Object.FindObjectOfType<GameController>();
         // One shot first: the restart comes while Playerhealth is 11.
         Host.Run(1.5f);
-        Host.Touch(1100, 100);
-        Host.Run(1.1f);
+        Play.Release();
+        Host.Run(1);
         Play.Click(Host.Gui.First(i => i.Texture == "texPause").Rect);
         int heard = Play.Log.Count;
         Assert.True(GameController.isPause);
@@ -113,8 +113,7 @@ public class FailPausePracticeTests : System.IDisposable
         Assert.True(gc.fireButton.activeSelf);
         Assert.False(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
         Host.Run(1.5f);
-        Host.Touch(1100, 100);
-        Host.Run(0.1f);
+        Play.Release();
         Assert.True(GameObject.Find("EnemyArcher2b").GetComponent<PatrolBehaviornew>().enabled);
         Assert.DoesNotContain(Play.Log, l => l.StartsWith("exception"));
         Host.PressKey(KeyCode.Escape);

@@ -12,13 +12,6 @@ public class LevelTests
         return Object.FindObjectOfType<controller>();
     }
 
-    /// <summary>A tap on the fire area (bottom right); the shot is resolved the frame after.</summary>
-    static void Release()
-    {
-        Host.Touch(1100, 100);
-        Host.Run(0.1f);
-    }
-
     /// <summary>Frames until that much game time has passed (the swordsman's cutaway slows it).</summary>
     static void RunGame(float seconds)
     {
@@ -72,7 +65,7 @@ public class LevelTests
         // The first shot misses: the archer on the line steps aside.
         GameObject.Find("EnemyArcher1a").transform.position += new Vector3(3, 0, 0);
         Host.Frame();
-        Release();
+        Play.Release();
         Assert.Null(FireButton.hit.collider);
         Host.Frame();
         Assert.All(archers, a => Assert.True(GameObject.Find(a).GetComponent<PatrolBehaviornew>().enabled));
@@ -123,7 +116,7 @@ public class LevelTests
         Assert.True(Camera.main.fieldOfView < 25);
         ClickStyle("guiSkin[0]");
         Assert.False(GameController.isSnipper);
-        Release();
+        Play.Release();
         Assert.Equal(11, FireButton.Playerhealth);
         Assert.Equal(9, GameController.totalArrows);
         Assert.True(shoot.speed > 0);
@@ -154,12 +147,12 @@ public class LevelTests
     {
         Level(1);
         Host.Run(1.5f);
-        Release();
+        Play.Release();
         Assert.True(Anim("EnemyArcher1a").IsPlaying("ARCH_Dying"));
         Assert.Equal(1, controller.noOfDeath);
         Assert.Single(Object.FindObjectsOfType<ArrowLogic>());
         Host.Run(2);
-        Release();
+        Play.Release();
         Assert.Null(FireButton.hit.collider);
         Assert.Equal(1, controller.noOfDeath);
         foreach (string name in new[] { "EnemyArcher2b", "EnemyArcher3c", "EnemyArcher4d", "EnemyArcher5e" })
@@ -167,7 +160,7 @@ public class LevelTests
             Host.Run(2);
             GameObject.Find(name).transform.position = new Vector3(0.82f, 1, 20);
             Host.Frame();
-            Release();
+            Play.Release();
             Assert.True(Anim(name).IsPlaying("ARCH_Dying"));
         }
         Assert.Equal(5, controller.noOfDeath);
@@ -190,7 +183,7 @@ public class LevelTests
         stag.GetComponent<CharacterController>().radius = 1;
         stag.GetComponent<PatrolBehaviornew>().enabled = stag.GetComponent<moveaway>().enabled = false;
         Host.Run(1.5f);
-        Release();
+        Play.Release();
         Assert.Equal(1, FireButton.staghealth1);
         Assert.True(FireButton.Stagbool);
         Host.Run(0.8f);
@@ -200,7 +193,7 @@ public class LevelTests
         Assert.False(FireButton.Stagbool);
         // The second hit, while it runs, kills it: it stops running and its death plays on.
         Host.Run(1);
-        Release();
+        Play.Release();
         Assert.Equal(0, FireButton.staghealth1);
         Host.Run(0.5f);
         Assert.True(stag.GetComponent<Animation>().IsPlaying("death"));
@@ -210,13 +203,13 @@ public class LevelTests
         // A rabbit (as newController spawns it) dies for newController to heal; a dog plays the death dogArrow waits for.
         var rabbit = Scenes.Obj("RABBIT1(Clone)", null, new Vector3(0.55f, 1, 10), typeof(BoxCollider), typeof(Animation));
         Host.Run(1.5f);
-        Release();
+        Play.Release();
         Assert.True(rabbit.GetComponent<Animation>().IsPlaying("death"));
         rabbit.SetActive(false);
         var dog = Scenes.Obj("Dog", null, new Vector3(0.55f, 1, 10), typeof(BoxCollider), typeof(Animation));
         dog.tag = "Dog";
         Host.Run(2);
-        Release();
+        Play.Release();
         Assert.True(dog.GetComponent<Animation>().IsPlaying("Death01"));
         dog.SetActive(false);
 
@@ -227,7 +220,7 @@ public class LevelTests
         Scenes.Fill(wolf.GetComponent<PatrolToplayer>());
         wolf.GetComponent<wolfAI>().enabled = wolf.GetComponent<PatrolToplayer>().enabled = false;
         Host.Run(2);
-        Release();
+        Play.Release();
         Assert.True(wolf.GetComponent<wolfAI>().enabled && wolf.GetComponent<PatrolToplayer>().enabled);
         Assert.False(patrol.enabled);
         wolf.SetActive(false);
@@ -240,7 +233,7 @@ public class LevelTests
             Host.Run(2);
             Assert.Equal("Bip01 R Hand", arrows[i + 5].transform.parent.name);
             Assert.All(arrows.Take(i + 5), a => Assert.Equal("Quiver", a.transform.parent.name));
-            Release();
+            Play.Release();
         }
         Host.Run(1.5f);
         Assert.Equal("Bip01 R Hand", arrows[0].transform.parent.name);

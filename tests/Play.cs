@@ -54,6 +54,13 @@ static class Play
         Click(Host.Gui.Last(i => i.Kind == "button" && i.Style == style).Rect);
     }
 
+    /// <summary>A tap on the fire area (bottom right); the shot is resolved the frame after.</summary>
+    public static void Release()
+    {
+        Host.Touch(1100, 100);
+        Host.Run(0.1f);
+    }
+
     /// <summary>Into the level of checkpoint n through the menu's buttons, with level n opened in the prefs.</summary>
     public static void Level(int n, bool editor = false)
     {
