@@ -23,6 +23,7 @@ public class AnimalAndHorseTests
         Host.Run(0.5f);
         Assert.True(ai.patrolnew.enabled);
         Assert.False(ai.patrol.enabled);
+        Assert.Single(Play.Log, l => l == "sound: wolfattack");
         Assert.InRange(Vector3.Distance(wolf.transform.position, player.position), 5, 9);
 
         Host.Run(1.5f);
@@ -96,9 +97,12 @@ public class AnimalAndHorseTests
         stag.GetComponents<MonoBehaviour>().ToList().ForEach(Scenes.Fill);
         Host.Frame();
         player.transform.position = stag.transform.position - new Vector3(0, 0, then);
+        Vector3 at = stag.transform.position;
         Host.Frame();
         Assert.Equal(scared, !patrol.enabled);
         Assert.Equal(scared, stag.GetComponent<Animation>().IsPlaying("run"));
+        // A scared stag runs off at 50 units a second.
+        Assert.Equal(scared, Vector3.Distance(at, stag.transform.position) > 0.8f);
     }
 
     [Fact]
@@ -168,7 +172,7 @@ public class AnimalAndHorseTests
         Host.Run(0.6f);
         Assert.True(archer.GetComponent<Animation>().IsPlaying("archerHorseGetOff"));
         Assert.Equal(pivot.transform, archer.transform.parent);
-        Assert.Contains("sound: playerJump", Play.Log);
+        Assert.Single(Play.Log, l => l == "sound: playerJump");
         Host.Run(0.5f);
         Assert.True(horse.GetComponent<Animation>().IsPlaying("horseWalk"));
         Assert.False(saddle.activeSelf);

@@ -54,6 +54,7 @@ public class ArcherTests
         int steps = Count("sound: walksoundclip");
         Program.Touch(230, 140, 1);
         Assert.InRange(root.position.x, 0.9f, 1.1f);
+        Assert.True(Playing("ArcherPlayer", "runPlayerWithBowRightAnim"));
         Assert.True(prc.cameraPivot.localPosition.x < -0.2f);
         Assert.Equal(steps, Count("sound: walksoundclip"));
 
@@ -156,6 +157,26 @@ public class ArcherTests
         Assert.True(hits > 0);
         Assert.Equal(1000 - 50 * hits, controller.MAX_HEALTH);
         Assert.True(Playing("ArcherPlayer", "hit1"));
+    }
+
+    [Fact]
+    public void ArrowsShotAtTheCameraBreakEachInTurnAndOnlyThenCoverTheScreen()
+    {
+        // Two arrows fly at the camera along -x, 0.4 s apart; each stops within 1.85 of it and breaks.
+        Play.Fresh();
+        var cam = Scenes.Obj("Camera", null, Vector3.zero);
+        var arrows = new[] { 4f, 8f }.Select(x => Scenes.Obj("Arrow", null, new Vector3(x, 0, x / 4 - 1.5f), typeof(MeshRenderer), typeof(Rigidbody), typeof(SphereCollider), typeof(Ep))).ToArray();
+        foreach (var arrow in arrows)
+        {
+            arrow.GetComponent<Rigidbody>().useGravity = false;
+            arrow.GetComponent<Ep>().camm = cam;
+            Scenes.Fill(arrow.GetComponent<Ep>());
+        }
+        Host.Run(0.1f);
+        Assert.DoesNotContain(Host.Gui, i => i.Texture == "isDrawTex");
+        Host.Run(0.8f);
+        Assert.All(arrows, a => Assert.True(a.GetComponent<Rigidbody>().useGravity));
+        Assert.Contains(Host.Gui, i => i.Texture == "isDrawTex");
     }
 
     [Fact]

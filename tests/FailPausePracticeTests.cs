@@ -75,6 +75,14 @@ public class FailPausePracticeTests : System.IDisposable
         Assert.Equal(1, Application.loadedLevel);
         Assert.True(GuiManager.Levels);
         Assert.Equal(1f, Time.timeScale);
+        // A lower score in the next play keeps the stored best.
+        Play.Click("Level 1");
+        Host.Frame();
+        GameController.score = 3;
+        controller.MAX_HEALTH = -1;
+        Host.Run(2.1f);
+        Assert.True(GameController.levelFailed);
+        Assert.Equal(5, PlayerPrefs.GetInt("bestScore"));
     }
 
     [Fact]

@@ -191,8 +191,13 @@ public class LevelTests
         Host.Run(0.3f);
         Assert.True(stag.GetComponent<Animation>().IsPlaying("run"));
         Assert.False(FireButton.Stagbool);
-        // The second hit, while it runs, kills it: it stops running and its death plays on.
-        Host.Run(1);
+        // It runs at 40 units a second across the player's view.
+        float x = stag.transform.position.x;
+        Host.Run(0.5f);
+        Assert.InRange(x - stag.transform.position.x, 19, 21);
+        // The second hit, as it runs back in front of the crosshair, kills it: it stops running and its death plays on.
+        Host.Run(0.5f);
+        stag.transform.position = new Vector3(1.2f, 1, 10);
         Play.Release();
         Assert.Equal(0, FireButton.staghealth1);
         Host.Run(0.5f);

@@ -40,9 +40,9 @@ public class ArrowInstantiate : MonoBehaviour
                 if (GetComponent<Animation>().IsPlaying("death"))
                 {
                     arrow1.SetActive(true);
-                    // This runs every frame the death animation plays, so a new blood effect is
-                    // spawned each frame, not once.
-                    playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
+                    // This runs every frame the death animation plays; the blood effect is spawned once.
+                    if (!playerBloodEffect)
+                        playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
                     sound();
                 }
             }
@@ -53,7 +53,8 @@ public class ArrowInstantiate : MonoBehaviour
                 if (GetComponent<Animation>().IsPlaying("death"))
                 {
                     arrow2.SetActive(true);
-                    playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
+                    if (!playerBloodEffect)
+                        playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
                     sound();
                 }
             }
@@ -65,7 +66,8 @@ public class ArrowInstantiate : MonoBehaviour
                 if (GetComponent<Animation>().IsPlaying("death"))
                 {
                     arrow3.SetActive(true);
-                    playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
+                    if (!playerBloodEffect)
+                        playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
                     sound();
                 }
             }
@@ -77,7 +79,8 @@ public class ArrowInstantiate : MonoBehaviour
                 if (GetComponent<Animation>().IsPlaying("death"))
                 {
                     arrow4.SetActive(true);
-                    playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
+                    if (!playerBloodEffect)
+                        playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
                     sound();
                 }
             }
@@ -89,7 +92,8 @@ public class ArrowInstantiate : MonoBehaviour
             if (GetComponent<Animation>().IsPlaying("death"))
             {
                 arrow4.SetActive(true);
-                playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
+                if (!playerBloodEffect)
+                    playerBloodEffect = (GameObject)Instantiate(bloodPrefab, cube1.transform.position, cube1.transform.rotation);
                 sound();
             }
         }

@@ -30,9 +30,7 @@ public class CustomCamera : MonoBehaviour
         secondaryViewTarget = GO.transform;
         secondaryViewTarget.parent = target;
         secondaryViewTarget.localPosition = Vector3.zero;
-        // Euler takes angles, so the forward vector's components are read as degrees here; with
-        // forward (0,0,1) and 120 the pivot gets roughly (0,120,1) degrees.
-        secondaryViewTarget.localRotation = Quaternion.Euler(target.forward + new Vector3(0, AngleDifference, 0));
+        secondaryViewTarget.localRotation = Quaternion.Euler(0, AngleDifference, 0);
         primaryViewTarget = target;
     }
 

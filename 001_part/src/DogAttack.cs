@@ -25,14 +25,14 @@ public class DogAttack : MonoBehaviour
 
 
     /// <summary>
-    /// Any collider entering sets the hit flags, before the name check filters for the player.
+    /// Only the player's colliders set the hit flags.
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        playerHi = true;
-        PlayerRelativeControl.check = true;
         if (other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer")
         {
+            playerHi = true;
+            PlayerRelativeControl.check = true;
             if (controller.MAX_HEALTH > 0)
 		            	if(PlayerPrefs.GetString("MusicOn") == "True")
                 GetComponent<AudioSource>().PlayOneShot(arrowHitPlayer, 0.5f);

@@ -38,6 +38,8 @@ public class EnemyWaypointsActivation : MonoBehaviour {
             player.GetComponent<Animation>().CrossFade("archerHorseGetOff", .5f, PlayMode.StopAll);
             Invoke("JumpAudio", 0.5f);
             Invoke("DisableScript", 1);
+            // Once: the two Invokes still run on a disabled script.
+            enabled = false;
         }
     }
 

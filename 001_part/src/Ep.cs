@@ -16,7 +16,7 @@ public class Ep : MonoBehaviour {
     private bool forOnce1;
     private bool forOnce2;
     private float directionSetting;
-    public static bool isBroken;
+    public bool isBroken;
     public bool isDraw;
     public Texture isDrawTex;
     public GameObject archerRagdoll;
@@ -30,7 +30,7 @@ public class Ep : MonoBehaviour {
     public GameObject camm;
     // Use this for initialization
     void Start() {
-        // Static, so every new arrow resets it and the break below runs at most once per arrow.
+        // Each arrow has its own flag, so the break below runs once for every arrow.
         isBroken = true;
         check = false;
         Invoke("colliderOn", .5f);
@@ -47,6 +47,8 @@ public class Ep : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
+        // Once broken, it is on again for OnGUI alone.
+        if (isDraw) return;
         // Flies at 10 units per second, slower than EnemyProjectile's 27.
         velocity = transform.right * -10.0f;
         transform.position = transform.position + (velocity * Time.deltaTime);
@@ -64,13 +66,15 @@ public class Ep : MonoBehaviour {
     }
 
     void OnGUI() {
-        // Drawn over the whole screen every GUI pass while this component is enabled.
-        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), isDrawTex);
+        // Drawn over the whole screen once the arrow has broken.
+        if (isDraw)
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), isDrawTex);
     }
 
     void Broken() {
         gameObject.GetComponent<Rigidbody>().useGravity = true;
         isDraw = true;
+        enabled = true;
     }
 
     void OnCollisionEnter(Collision other) {

@@ -121,6 +121,7 @@ public class GameController : MonoBehaviour {
 		FireButton.general = false;
 		FireButton.check = true;
 		controller.noOfDeath = 0;
+		bestScore = PlayerPrefs.GetInt("bestScore");
 		arrowHitted = 0;
 		totalArrows = 10;
 		// rect for pause button
@@ -957,8 +958,7 @@ public class GameController : MonoBehaviour {
 			Time.timeScale=0;
 			AudioListener.volume = 0;
 			
-			// bestScore starts at 0 in this component, so the first fail with a positive score
-			// always writes it.
+			// bestScore starts at the stored best, so only a higher score is written.
 			if(score > bestScore)
 			{
 				bestScore = score;

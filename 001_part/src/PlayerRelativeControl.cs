@@ -555,7 +555,7 @@ public class PlayerRelativeControl : MonoBehaviour
 				walksound();
 			}
 			// isLeft keeps the dodge direction chosen by LeftCrouch while the stick is idle.
-			if (moveJoystick.position.x > 0f || Input.GetAxis("Horizontal") != 0f || isLeft)
+			if (moveJoystick.position.x > 0f || Input.GetAxis("Horizontal") > 0f || isLeft)
 			{
 				FireButton.controller1 = true;
 				camAdjust = true;
@@ -840,7 +840,7 @@ public class PlayerRelativeControl : MonoBehaviour
 		{
 			if (!GameObject.Find("ArcherPlayer").GetComponent<Animation>().IsPlaying("shoot") && !GameObject.Find("ArcherPlayer").GetComponent<Animation>().IsPlaying("die1"))
 			{
-				GameObject.Find("ArcherPlayer").GetComponent<Animation>().CrossFade(runPlayerWithBowLeftAnim.name, 0.5f, PlayMode.StopAll);
+				GameObject.Find("ArcherPlayer").GetComponent<Animation>().CrossFade(runPlayerWithBowRightAnim.name, 0.5f, PlayMode.StopAll);
 			}
 		}
 		else if (FireButton.noWeaponSelected)
@@ -865,7 +865,7 @@ public class PlayerRelativeControl : MonoBehaviour
 		{
 			if (!GameObject.Find("ArcherPlayer").GetComponent<Animation>().IsPlaying("shoot") && !GameObject.Find("ArcherPlayer").GetComponent<Animation>().IsPlaying("die1"))
 			{
-				GameObject.Find("ArcherPlayer").GetComponent<Animation>().CrossFade(runPlayerWithBowRightAnim.name, 0.5f, PlayMode.StopAll);
+				GameObject.Find("ArcherPlayer").GetComponent<Animation>().CrossFade(runPlayerWithBowLeftAnim.name, 0.5f, PlayMode.StopAll);
 			}
 		}
 		else if (FireButton.noWeaponSelected)

@@ -77,7 +77,7 @@ public class hitMoveDestIns1 : MonoBehaviour
         print("1111111111111111111111111111");
         moveDirection = Vector3.forward;
         moveDirection = transform.TransformDirection(moveDirection);
-        controller1.SimpleMove((moveDirection * (float)40) * Time.deltaTime);
+        controller1.SimpleMove(moveDirection * (float)40);
         stag1.GetComponent<Animation>().Stop("walk");
         stag1.GetComponent<Animation>().Play("run");
     }

@@ -77,7 +77,7 @@ public class hitMoveDestIns2 : MonoBehaviour
         print("22222222222222222222");
         moveDirection = Vector3.forward;
         moveDirection = transform.TransformDirection(moveDirection);
-        controller2.SimpleMove((moveDirection * (float)40) * Time.deltaTime);
+        controller2.SimpleMove(moveDirection * (float)40);
         stag2.gameObject.GetComponent<Animation>().Stop("walk");
         stag2.GetComponent<Animation>().Play("run");
     }

@@ -75,7 +75,7 @@ public class hitMoveDestIns3 : MonoBehaviour
         print("333333333333333333");
         moveDirection = Vector3.forward;
         moveDirection = transform.TransformDirection(moveDirection);
-        controller3.SimpleMove((moveDirection * (float)40) * Time.deltaTime);
+        controller3.SimpleMove(moveDirection * (float)40);
         FireButton.hit.collider.gameObject.GetComponent<Animation>().Stop("walk");
         FireButton.hit.collider.gameObject.GetComponent<Animation>().Play("run");
     }

@@ -75,7 +75,7 @@ public class hitMoveDestIns4 : MonoBehaviour
         print("44444444444444444444444444");
         moveDirection = Vector3.forward;
         moveDirection = transform.TransformDirection(moveDirection);
-        controller4.SimpleMove((moveDirection * (float)40) * Time.deltaTime);
+        controller4.SimpleMove(moveDirection * (float)40);
         FireButton.hit.collider.gameObject.GetComponent<Animation>().Stop("walk");
         FireButton.hit.collider.gameObject.GetComponent<Animation>().Play("run");
     }

@@ -75,7 +75,7 @@ public class hitMoveDestIns5 : MonoBehaviour
         print("55555555555555555555555555");
         moveDirection = Vector3.forward;
         moveDirection = transform.TransformDirection(moveDirection);
-        controller5.SimpleMove((moveDirection * (float)40) * Time.deltaTime);
+        controller5.SimpleMove(moveDirection * (float)40);
         FireButton.hit.collider.gameObject.GetComponent<Animation>().Stop("walk");
         FireButton.hit.collider.gameObject.GetComponent<Animation>().Play("run");
     }

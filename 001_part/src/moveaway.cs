@@ -80,9 +80,9 @@ public class moveaway : MonoBehaviour
     {
         moveDirection = Vector3.forward;
         moveDirection = transform.TransformDirection(moveDirection);
-        // 50 units per second, scaled by frame time.
+        // 50 units per second; SimpleMove applies the frame time.
         moveDirection *= runSpeed;
-        this.controller.SimpleMove((moveDirection * Time.deltaTime));
+        this.controller.SimpleMove(moveDirection);
         GetComponent<Animation>().Stop("idle1");
         GetComponent<Animation>().Stop("walk");
         GetComponent<Animation>().Play("run");

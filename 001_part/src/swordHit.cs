@@ -17,12 +17,12 @@ public class swordHit : MonoBehaviour {
 	void  OnTriggerEnter ( Collider other  ){
 		if(EnemyNormal10.isTrigger)
 		{
-			playerHi =true;
-			PlayerRelativeControl.check = true;
 			//if attack is happening
 			
 			if(other.gameObject.name == "Third Person Control" || other.gameObject.name == "ArcherPlayer" )
 			{
+				playerHi =true;
+				PlayerRelativeControl.check = true;
 				print("swortHitted");
 				if(controller.MAX_HEALTH > 0)
 				if(PlayerPrefs.GetString("MusicOn") == "True")
