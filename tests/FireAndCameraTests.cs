@@ -95,6 +95,10 @@ public class FireAndCameraTests
         Play.Fresh();
         PlayerPrefs.SetString("CheckPoint5", checkPoint5);
         ArrowLogic arrow = Shoot(tag);
+        // It leaves through its launcher's trigger, which it ignores.
+        var launcher = Scenes.Obj("Launcher", null, new Vector3(0, 1, 0), typeof(BoxCollider));
+        launcher.GetComponent<BoxCollider>().isTrigger = true;
+        arrow.SetInstanceIdOfLauncher(launcher.GetInstanceID());
         Host.Run(2.5f);
         Assert.Equal(value, PlayerPrefs.GetString(key));
         Assert.Equal(stays, arrow != null);

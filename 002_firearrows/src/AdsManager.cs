@@ -356,7 +356,7 @@ public class AdsManager : MonoBehaviour
 
     /// <summary>
     /// Both banners load straight away but begin hidden, so showBanner and showBannerT only need to
-    /// reveal them. If BannerAtLeft is false, both sit at TopRight.
+    /// reveal them. If BannerAtLeft is false, the two swap corners.
     /// </summary>
     public void initAdmobBanner(string admobID)
     {
@@ -368,7 +368,7 @@ public class AdsManager : MonoBehaviour
         else
         {
             bannerView = new BannerView(admobID, AdSize.Banner, AdPosition.TopRight);
-            bannerViewT = new BannerView(admobID, AdSize.Banner, AdPosition.TopRight);
+            bannerViewT = new BannerView(admobID, AdSize.Banner, AdPosition.TopLeft);
         }
         AdRequest request = new AdRequest.Builder()
             .Build();

@@ -124,6 +124,9 @@ public class ArrowLogic : MonoBehaviour
 	}
 	
 	void OnTriggerEnter(Collider collision){
+		// The launcher's own trigger neither lights, embeds nor removes the arrow.
+		if (instanceIdOfLauncher == collision.gameObject.GetInstanceID())
+			return;
 		isTriger = true;
 		
 		// need to check that the arrow is not triggered by the object that launch it
@@ -178,8 +181,8 @@ public class ArrowLogic : MonoBehaviour
 				}
 			}
 		}
-		// Runs on any trigger entry, not only when the arrow embeds. Each call resets the destroy
-		// timer, to 0.5 s or 100 s.
+		// Runs on any trigger entry but the launcher's, not only when the arrow embeds. Each call
+		// resets the destroy timer, to 0.5 s or 100 s.
 		if (PlayerPrefs.GetString ("CheckPoint5") == "no") {
 				if (collision.gameObject.tag != "practice") {
 					Destroy (gameObject, 0.5f);
