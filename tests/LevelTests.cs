@@ -195,7 +195,7 @@ public class LevelTests
         float x = stag.transform.position.x;
         Host.Run(0.5f);
         Assert.InRange(x - stag.transform.position.x, 19, 21);
-        // The second hit, as it runs back in front of the crosshair, kills it: it stops running and its death plays on.
+        // Put back in front of the crosshair as it runs, a second hit kills it: it stops running and its death plays on.
         Host.Run(0.5f);
         stag.transform.position = new Vector3(1.2f, 1, 10);
         Play.Release();

@@ -38,8 +38,8 @@ public class wolfAI : MonoBehaviour {
 			patrolnew.enabled = true;
 			patrol.enabled = false;
 			
-			// to stop idle wolf sounds......; a disabled source plays nothing, so the attack sounds
-			// apart from it, once, as it goes off.
+			// to stop idle wolf sounds......
+			// A disabled source is silent, so the attack plays apart from it, once, as it goes off.
 			if(PlayerPrefs.GetString("MusicOn") == "True" && this.GetComponent<AudioSource>().enabled)
 				AudioSource.PlayClipAtPoint(wolfattack, transform.position, 1f);
 			((AudioSource)this.gameObject.GetComponent(typeof(AudioSource))).enabled = false;

@@ -124,13 +124,13 @@ public class ArrowLogic : MonoBehaviour
 	}
 	
 	void OnTriggerEnter(Collider collision){
-		// The launcher's own trigger neither lights, embeds nor removes the arrow.
+		// need to check that the arrow is not triggered by the object that launch it: its trigger
+		// neither lights, embeds nor removes the arrow.
 		if (instanceIdOfLauncher == collision.gameObject.GetInstanceID())
 			return;
 		isTriger = true;
 		
-		// need to check that the arrow is not triggered by the object that launch it
-		if (collision.gameObject.GetComponent<ArrowEmbedable>() != null && (instanceIdOfLauncher != collision.gameObject.GetInstanceID()))
+		if (collision.gameObject.GetComponent<ArrowEmbedable>() != null)
 		{
 			Destroy(GetComponent<Rigidbody>());
 			Destroy(GetComponent<Collider>());
